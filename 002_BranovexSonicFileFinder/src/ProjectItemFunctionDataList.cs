@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+
+namespace Branovex.SonicFileFinder
+{
+  /// <summary>
+  /// A list of ProjectItemFunctionData objects.
+  /// </summary>
+  public class ProjectItemFunctionDataList : List<ProjectItemFunctionData>
+  {
+    /// <summary>
+    /// Initializes a new instance of the <see cref="ProjectItemFunctionDataList"/> class.
+    /// </summary>
+    public ProjectItemFunctionDataList()
+    { 
+    }
+  } 
+}
