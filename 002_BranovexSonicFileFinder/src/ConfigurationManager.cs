@@ -15,6 +15,29 @@ namespace Branovex.SonicFileFinder
       /// Contains the current configuration of the SonicFileFinder.
       /// </summary>
       private SonicFileFinderConfiguration m_objCurrentConfiguration;
+
+      /// <summary>
+      /// The file holding the configuration, or null when it is kept in the settings.
+      /// </summary>
+      private string m_strConfigurationFileName;
+      #endregion
+
+      #region Constructors
+      /// <summary>
+      /// Keeps the configuration in the SFF settings.
+      /// </summary>
+      public ConfigurationManager()
+      {
+      }
+
+      /// <summary>
+      /// Keeps the configuration in the given file.
+      /// </summary>
+      /// <param name="configurationFileName">The configuration file; it need not exist yet.</param>
+      public ConfigurationManager(string configurationFileName)
+      {
+         m_strConfigurationFileName = configurationFileName;
+      }
       #endregion
 
       #region Methods
@@ -49,6 +72,12 @@ namespace Branovex.SonicFileFinder
          stream.Position = 0;
          var reader = new StreamReader(stream);
 
+         if (m_strConfigurationFileName != null)
+         {
+            File.WriteAllText(m_strConfigurationFileName, reader.ReadToEnd());
+            return;
+         }
+
          //The JSON string is then saved to the SFF settings.
          Branovex.SonicFileFinder.Properties.Settings.Default.Configuration = reader.ReadToEnd();
          Branovex.SonicFileFinder.Properties.Settings.Default.Save();
@@ -64,7 +93,12 @@ namespace Branovex.SonicFileFinder
       {
          try
          {
-            if (Branovex.SonicFileFinder.Properties.Settings.Default.UserSetupComplete == true)
+            if (File.Exists(m_strConfigurationFileName))
+            {
+               using (var stream = File.OpenRead(m_strConfigurationFileName))
+                  m_objCurrentConfiguration = (SonicFileFinderConfiguration)(new DataContractJsonSerializer(typeof(SonicFileFinderConfiguration)).ReadObject(stream));
+            }
+            else if (m_strConfigurationFileName == null && Branovex.SonicFileFinder.Properties.Settings.Default.UserSetupComplete == true)
             {
                //The configuration was saved as a JSON string in the SFF's settings file.
                //So we place our string inside a memory stream to be able to read it again.

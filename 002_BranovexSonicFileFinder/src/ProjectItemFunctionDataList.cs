@@ -4,6 +4,7 @@ namespace Branovex.SonicFileFinder
 {
   /// <summary>
   /// A list of ProjectItemFunctionData objects.
+  /// A named list type for function data, so members can use one nameable type.
   /// </summary>
   public class ProjectItemFunctionDataList : List<ProjectItemFunctionData>
   {

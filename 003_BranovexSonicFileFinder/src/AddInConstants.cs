@@ -8,6 +8,9 @@ using System.Reflection;
 
 namespace Branovex.SonicFileFinder
 {
+	/// <summary>
+	/// This class contains constants that can be used during the whole AddIn.
+	/// </summary>
 	public class AddInConstants
 	{
 		/// <summary>
@@ -24,8 +27,9 @@ namespace Branovex.SonicFileFinder
 		/// called from the AddIn assembly and not from core of SFF the global variable
 		/// is initialized with the product name of the AddIn assembly and cannot
 		/// be assumed to be SonicFileFinder.
+		/// Gets the product name.
 		/// </summary>
-		/// <returns></returns>
+		/// <returns>The product name of this AddIn.</returns>
 		public static string GetProductName()
 		{
 			if ( s_strProductName == null )

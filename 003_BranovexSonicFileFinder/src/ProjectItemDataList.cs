@@ -10,6 +10,8 @@ namespace Branovex.SonicFileFinder
 {
 	/// <summary>
 	/// List class for holding specialized binding capabilities. 
+	/// This class implements the IBindingListView interface
+	/// to provide search and filter functionality for the DataGridView.
 	/// </summary>
 	/// <remarks>
 	/// <para>This class is being used as bridge between list objects like <see cref="List{T}"/> and
@@ -63,6 +65,7 @@ namespace Branovex.SonicFileFinder
 		#region c'tor
 		/// <summary>
 		/// Creates a new instance.
+		/// Initializes a new instance of the <see cref="ProjectItemDataList"/> class.
 		/// </summary>
 		public ProjectItemDataList() : base()
 		{
@@ -70,8 +73,10 @@ namespace Branovex.SonicFileFinder
 
 		/// <summary>
 		/// Creates a new instance.
+		/// Initializes a new instance of the <see cref="ProjectItemDataList"/> class.
 		/// </summary>
 		/// <param name="list">A copy of the passed in does will be added to this one.</param>
+		/// <param name="list">The ProjectItemDataList.</param>
 		public ProjectItemDataList( ProjectItemDataList list )
 		{
 			this.AddRange( list );
@@ -82,10 +87,13 @@ namespace Branovex.SonicFileFinder
 
 		/// <summary>
 		/// Provides an AddRange method.
+		/// Adds a new item list to the list of this object.
 		/// </summary>
 		/// <param name="list">List of objects that will be added to this instance.</param>
+		/// <param name="list"></param>
 		public void AddRange( ProjectItemDataList list )
 		{
+			// Please note: We must not use the AddRange method because this won't raise the ListChanged event.
 			foreach ( ProjectItemData objItem in list )
 			{
 				if ( !this.Contains( objItem ) )
@@ -110,9 +118,16 @@ namespace Branovex.SonicFileFinder
 		/// <summary>
 		/// Checks if the input matches the search criteria;
 		/// for example TS ~= TestProject, OR SFF ~= SonicFileFinder
+		/// Matches the initials of FileName (e.g. HRBR)
 		/// </summary>
 		/// <param name="criteria">The wildcard search criteria.</param>
 		/// <param name="input">The input we are going to parse.</param>
+		/// <param name="input"></param>
+		/// <param name="criteria"></param>
+		/// <param name="criteriaPostfix">criteriaPostfix is normally null. It must be set if
+		/// the last initial is concerned for the search.
+		/// E.g. if the user types HRBa, criteria = HRB and criteriaPostfix = a.
+		/// </param>
 		/// <returns>Returns true if the input matches the criteria, otherwise false is returned. </returns>
 		private bool MatchesInitials( string criteria, string input, string criteriaPostfix )
 		{
@@ -120,6 +135,7 @@ namespace Branovex.SonicFileFinder
 			string strCriteria = FilterWildcards( criteria );
 
 			// Create a collection containing all the first letters in thte input
+			//Get all uppercase characters of the initials
 			MatchCollection matches = Regex.Matches( input, _FindInitialsRegex );
 			string strFirstLetters = null;
 			int? intPreviousMatch = null;
@@ -158,8 +174,11 @@ namespace Branovex.SonicFileFinder
 
 		/// <summary>
 		/// Removes the wildcard characters star and question mark.
+		/// Filters the whole string for wildcards * and ?
 		/// </summary>
 		/// <param name="criteria"></param>
+		/// <param name="criteria">The string to filter.</param>
+		/// <returns>The filtered string.</returns>
 		private string FilterWildcards( string criteria )
 		{
 			string strCriteria = criteria.Replace( "*", string.Empty );
@@ -169,9 +188,12 @@ namespace Branovex.SonicFileFinder
 
 		/// <summary>
 		/// Removes backslashes.
+		/// Filters all backslashes (\) from the whole string.
 		/// </summary>
 		/// <param name="criteria"></param>
 		/// <returns></returns>
+		/// <param name="criteria">The string to filter.</param>
+		/// <returns>The filtered string.</returns>
 		private string FilterBackSlashes( string criteria )
 		{
 			return criteria.Replace( "\\", string.Empty );
@@ -181,14 +203,22 @@ namespace Branovex.SonicFileFinder
 		/// Tries to calculate how different the search criteria item is from the input item
 		/// but also depended on what is more important for the final result. With that a
 		/// measure of relevance is calculated.
+		/// Fills the search relevance for a ProjectItemData item according to its
+		/// search criteria.
 		/// </summary>
 		/// <param name="item"></param>
 		/// <param name="criteria"></param>
+		/// <param name="item">The ProjectItemData item.</param>
+		/// <param name="criteria">The search criteria.</param>
+		/// <param name="searchByInitials">Indicates if the SFF is currently in the search by
+		/// initials mode.</param>
 		private void FillSearchRelevance( ProjectItemData item, string criteria, bool searchByInitials )
 		{
+			//Filter wildcards
 			string strCriteria = FilterWildcards( criteria );
 			strCriteria = FilterBackSlashes( strCriteria );
 
+			//File initials filter
 			string strSearchString = null;
 			
 			if ( criteria.Contains( "\\" ) )
@@ -196,6 +226,7 @@ namespace Branovex.SonicFileFinder
 			else
 				strSearchString = item.FileName;
 			
+			//Avoid dividing by zero errors
 			if ( strCriteria == "." || string.IsNullOrEmpty( strCriteria ) )
 			{
 				item.SearchRelevance = 100;
@@ -204,6 +235,7 @@ namespace Branovex.SonicFileFinder
 			{
 				if ( searchByInitials )
 				{
+					//Calc search relevance
 					int intCount = Regex.Matches( strSearchString, _FindInitialsRegex ).Count;
 					item.SearchRelevance = strCriteria.Length * 100 / intCount;
 				}
@@ -214,6 +246,11 @@ namespace Branovex.SonicFileFinder
 			}
 		}
 
+		/// <summary>
+		/// Prepares the regex expression for the search.
+		/// </summary>
+		/// <param name="searchCriteria">The string to prepare.</param>
+		/// <returns>The prepared regex expression.</returns>
 		private string PrepareRegexExpression( string searchCriteria )
 		{
 			string strRegEx = string.Empty;
@@ -287,7 +324,12 @@ namespace Branovex.SonicFileFinder
 		
 		/// <summary>
 		/// Checks for occurences of upper chraacters and numbers (e.g. BPJ1). BPJ1 will match BonusProject1.
+		/// Determines whether the [search criterium] does match initials.
 		/// </summary>
+		/// <param name="criteria">The criteria.</param>
+		/// <returns>
+		///   <c>true</c> if it is searching by initials; otherwise, <c>false</c>.
+		/// </returns>
 		private bool PerformSearchByInitials( string criteria )
 		{
 			// Remove any wildcards and check for uppercase-uppercase sequences
@@ -318,10 +360,14 @@ namespace Branovex.SonicFileFinder
 
 		/// <summary>
 		/// Performas the path search functionality.
+		/// Performs the path search.
 		/// </summary>
 		/// <param name="searchCriterium"></param>
 		/// <param name="currentCollection"></param>
 		/// <param name="propertyDescriptor"></param>
+		/// <param name="searchCriterium">The search criterium.</param>
+		/// <param name="currentCollection">The current collection.</param>
+		/// <param name="propertyDescriptor">The property to search for.</param>
 		/// <returns></returns>
 		private ProjectItemDataList PerformPathSearch( string searchCriterium,
 			ProjectItemDataList currentCollection, PropertyDescriptor propertyDescriptor )
@@ -365,10 +411,14 @@ namespace Branovex.SonicFileFinder
 
 		/// <summary>
 		/// Performas the file name search functionality.
+		/// Performs the filename search.
 		/// </summary>
 		/// <param name="searchCriterium"></param>
 		/// <param name="currentCollection"></param>
 		/// <param name="propertyDescriptor"></param>
+		/// <param name="searchCriterium">The search criterium.</param>
+		/// <param name="currentCollection">The current collection.</param>
+		/// <param name="propertyDescriptor">The property descriptor.</param>
 		/// <returns></returns>
 		private ProjectItemDataList PerformFileNameSearch( string searchCriterium,
 			ProjectItemDataList currentCollection, PropertyDescriptor propertyDescriptor )
@@ -412,6 +462,7 @@ namespace Branovex.SonicFileFinder
 		
 		/// <summary>
 		/// Processes all searches to update the filter buffer.
+		/// Updates the current filter (if present).
 		/// </summary>
 		protected virtual void UpdateFilter()
 		{
@@ -465,6 +516,10 @@ namespace Branovex.SonicFileFinder
 		/// <param name="objPropDesc"></param>
 		/// <param name="lstCurrentCollection"></param>
 		/// <param name="lstInclusionMatches"></param>
+		/// <param name="includeCriteria">The include criteria.</param>
+		/// <param name="objPropDesc">The property descriptor.</param>
+		/// <param name="lstCurrentCollection">The list of current items.</param>
+		/// <param name="lstInclusionMatches">The list of project items that match the search.</param>
 		private void PerformInclusionSearch( string includeCriteria, PropertyDescriptor objPropDesc,
 			ProjectItemDataList lstCurrentCollection, ProjectItemDataList lstInclusionMatches )
 		{
@@ -524,10 +579,14 @@ namespace Branovex.SonicFileFinder
 		
 		/// <summary>
 		/// Performs the exclusion search on an already filtered list by bFirstMatch.
+		/// Performs the exclusion search.
 		/// </summary>
 		/// <param name="excludeCriteria"></param>
 		/// <param name="objPropDesc"></param>
 		/// <param name="lstFinalMatches"></param>
+		/// <param name="excludeCriteria">The exclude criteria.</param>
+		/// <param name="objPropDesc">The property descriptor.</param>
+		/// <param name="lstFinalColl">The list of Project items that match the full (exclusion Search) search phrase.</param>
 		private void PerformExclusionSearch( string excludeCriteria, PropertyDescriptor objPropDesc,
 			ProjectItemDataList lstFinalMatches )
 		{
@@ -574,6 +633,12 @@ namespace Branovex.SonicFileFinder
 		/// Unboxed objects.</param>
 		/// <param name="key">Property value of the property value that is searched in the underlying
 		/// object.</param>
+		/// Performs a simple search on the current list.
+		/// This search is much simpler so it is overridden
+		/// by the IBindingListView search.
+		/// <param name="property">The property descriptor.</param>
+		/// <param name="key">The key to search for.</param>
+		/// <returns>A positive number indicating the position of the search key.</returns>
 		protected override int FindCore( PropertyDescriptor property, object key )
 		{
 			for ( int i = 0; i < this.Count; i++ )
@@ -593,6 +658,9 @@ namespace Branovex.SonicFileFinder
 
 		/// <summary>
 		/// Gets whether the doing a search on the underlying list is supported.
+		/// Implements the BindingList searching the list.
+		/// This search is much simpler so it is overridden
+		/// by the IBindingListView search.
 		/// </summary>
 		protected override bool SupportsSearchingCore
 		{
@@ -604,6 +672,8 @@ namespace Branovex.SonicFileFinder
 
 		/// <summary>
 		/// Gets whether the list supports sorting or not.
+		/// Gets a value indicating whether the list supports sorting.
+		/// This is overriden by the IBindingListView sorting.
 		/// </summary>
 		protected override bool SupportsSortingCore
 		{
@@ -613,8 +683,11 @@ namespace Branovex.SonicFileFinder
 			}
 		}
 
+		// The current sorting state of the BindingList.
 		/// <summary>
 		/// Gets whether the list is sorted or not.
+		/// Gets a value indicating whether the list is sorted.
+		/// This is overriden by the IBindingListView sorting.
 		/// </summary>
 		protected override bool IsSortedCore
 		{
@@ -626,6 +699,8 @@ namespace Branovex.SonicFileFinder
 
 		/// <summary>
 		/// Gets the current sort direction.
+		/// Gets the direction of the sorting.
+		/// This is overriden by the IBindingListView sorting.
 		/// </summary>
 		protected override ListSortDirection SortDirectionCore
 		{
@@ -637,6 +712,8 @@ namespace Branovex.SonicFileFinder
 
 		/// <summary>
 		/// Gets the sort property.
+		/// Gets the current PropertyDescriptor which the list is sorted by.
+		/// This is overriden by the IBindingListView sorting.
 		/// </summary>
 		protected override PropertyDescriptor SortPropertyCore
 		{
@@ -648,9 +725,13 @@ namespace Branovex.SonicFileFinder
 
 		/// <summary>
 		/// Causes the collection to be sorted on a specific property.
+		/// Applies sorting to the list.
+		/// This is overriden by the IBindingListView sorting.
 		/// </summary>
 		/// <param name="prop">The PropertyDescriptor to sort by.</param>
 		/// <param name="direction">The direction of the sort.</param>
+		/// <param name="prop">The property to sort.</param>
+		/// <param name="direction">The sorting direction.</param>
 		protected override void ApplySortCore( PropertyDescriptor prop, ListSortDirection direction )
 		{
 			m_eListSortDirection = direction;
@@ -666,11 +747,13 @@ namespace Branovex.SonicFileFinder
 		/// <summary>
 		/// Sorts the backend storage differently depending on wether the sort is a Sorter
 		/// or a SorterDescription.
+		/// This is the effective sort method on both IBindingListView and BindingList.
 		/// </summary>
 		/// <remarks>
 		/// Stores the current list of unsorted objects in a safety list.
 		/// </remarks>
 		/// <param name="comparer">Comparer class that defines the direction of the sort.</param>
+		/// <param name="comparer">The SortComparer to apply.</param>
 		private void ApplySortInternal( SortComparer<ProjectItemData> comparer )
 		{
 			if ( m_lstOriginalCollection.Count == 0 )
@@ -687,11 +770,14 @@ namespace Branovex.SonicFileFinder
 			m_bSorted = true;
 			
 			// Notify the list has been reset
+			// Let bound controls know they should refresh their views.
 			OnListChanged( new ListChangedEventArgs( ListChangedType.Reset, -1 ) );
 		}
 
 		/// <summary>
 		/// Reset the backstorage to its original state and clear all sorting information.
+		/// Removes the sort.
+		/// This is overriden by the IBindingListView sorting.
 		/// </summary>
 		protected override void RemoveSortCore()
 		{
@@ -715,9 +801,11 @@ namespace Branovex.SonicFileFinder
 		/// Implementation for IBindingListView.ApplySort( ListSortDescriptionCollection ). Since
 		/// IBindingListView is not official implemented in the .NET Framework this access to
 		/// said interface is implemented privately.
+		/// Applies the sort directions.
 		/// </summary>
 		/// <param name="sorts">The sort descriptions of the collection just like in a
 		/// BindingSource object.</param>
+		/// <param name="sorts">The ListSortDescriptionCollection.</param>
 		void IBindingListView.ApplySort( ListSortDescriptionCollection sorts )
 		{
 			m_objSortProperty = null;
@@ -731,6 +819,9 @@ namespace Branovex.SonicFileFinder
 
 		#region FilterMethods
 
+		/// <summary>
+		/// Applies the filter (expression).
+		/// </summary>
 		string IBindingListView.Filter
 		{
 			get
@@ -739,6 +830,9 @@ namespace Branovex.SonicFileFinder
 			}
 			set
 			{
+				// Mono's BindingSource hands its null Filter on to every list it is bound to;
+				// with no filter active there is nothing to apply.
+				if ( value == null && !m_bFiltered ) return;
 				this.m_strFilterString = value;
 				m_bFiltered = true;
 				
@@ -747,6 +841,9 @@ namespace Branovex.SonicFileFinder
 			}
 		}
 
+		/// <summary>
+		/// Removes the current filter (if present).
+		/// </summary>
 		void IBindingListView.RemoveFilter()
 		{
 			if ( !m_bFiltered ) return;
@@ -774,6 +871,7 @@ namespace Branovex.SonicFileFinder
 
 		/// <summary>
 		/// The sorts that have been applied to the collection.
+		/// Gets the ListSortDescriptionCollection.
 		/// </summary>
 		ListSortDescriptionCollection IBindingListView.SortDescriptions
 		{
@@ -803,6 +901,12 @@ namespace Branovex.SonicFileFinder
 
 		#region BindingListProperties
 
+		/// <summary>
+		/// Gets a value indicating whether object can create a new instance
+		/// of the item by adding it to the list.
+		/// </summary>
+		/// <value></value>
+		/// <returns>true if you can add new items; otherwise, false.</returns>
 		bool IBindingList.AllowNew
 		{
 			get
@@ -811,6 +915,12 @@ namespace Branovex.SonicFileFinder
 			}
 		}
 
+		/// <summary>
+		/// Gets a value indicating whether object can remove
+		/// items from the list.
+		/// </summary>
+		/// <value></value>
+		/// <returns>true if you can remove items from the list; otherwise, false.</returns>
 		bool IBindingList.AllowRemove
 		{
 			get
@@ -819,6 +929,10 @@ namespace Branovex.SonicFileFinder
 			}
 		}
 
+		/// <summary>
+		/// Checks for read only state.
+		/// </summary>
+		/// <returns>True, if read only. False if we are unsorted.</returns>
 		private bool CheckReadOnly()
 		{
 			// This makes the BindingList readonly after it is sorted

@@ -1,3 +1,7 @@
+/*
+ * Describes one grid column that can be sorted and its rank in a multi-column sort; instances
+ * order by SortPosition alone.
+ */
 using System;
 using System.Windows.Forms;
 
@@ -123,6 +127,8 @@ namespace Branovex.SonicFileFinder.GUI
         /// </summary>
         public SortInfo()
         {
+          // A position of -1 sorts before every position of 0 or more when instances are ordered
+          // through CompareTo.
           SortPosition = -1;
         }
 

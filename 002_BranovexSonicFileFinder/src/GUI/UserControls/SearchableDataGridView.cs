@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Microsoft.VisualStudio.Shell.Interop;
 using EnvDTE;
 using Branovex.Library.WinForms;
-using Branovex.Library.WinForms.Util;
 using System.Runtime.InteropServices;
 using System.Windows.Forms.Design;
 using Branovex.Library.IO;

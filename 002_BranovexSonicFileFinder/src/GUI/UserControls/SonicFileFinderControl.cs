@@ -6,12 +6,9 @@ using System.Reflection;
 using System.Drawing;
 using System.Windows.Forms;
 using EnvDTE;
-using Branovex.SonicFileFinder.Workbench;
 using Branovex.Library.WinForms.Controls;
 using Branovex.Library.IO;
 using Branovex.SonicFileFinder;
-using Branovex.SonicFileFinder.Workbench.Implementation;
-using Branovex.SonicFileFinder.Settings;
 
 namespace Branovex.SonicFileFinder.GUI.UserControls
 {
@@ -46,6 +43,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 
         public SonicFileFinderControl()
         {
+            // This call is required by the Windows Form Designer.
             InitializeComponent();
 
             c_dgvProjectItems.SelectionChanged += new EventHandler<SelectedProjectItemsEventArgs>(HandleSelectionChanged);
@@ -70,6 +68,8 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 
         private void ShowPersistentHelp()
         {
+            // The viewer arguments are set only by ConnectToHelp, and this method may only run
+            // when that call asked for persistent help.
             if (m_bHelpPersistent == false)
             {
                 throw new ApplicationException("Internal error: ShowPersistentHelp() called even though HelpPersistent = false");
@@ -84,8 +84,12 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 
             // Determine the full path to the CHM file, if neccessary by adding the path
             // of the executing module.
+            // A bare file name, or one in ".", is resolved next to the executing assembly rather
+            // than the working directory, which inside a host IDE is usually somewhere else.
             if ((Path.GetDirectoryName(chmFile).Length == 0) || (Path.GetDirectoryName(chmFile) == "."))
             {
+                // CodeBase is a file URI, so it goes through Uri.LocalPath to get a normal Windows
+                // path.
                 String codeBase = Assembly.GetExecutingAssembly().CodeBase;
                 Uri uri = new Uri(codeBase);
                 string fileDir = Path.GetDirectoryName(uri.LocalPath);
@@ -99,6 +103,8 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             c_hlpProvider.HelpNamespace = m_strChmFileFullPath;
             c_hlpProvider.SetHelpKeyword(this, keywordTopicPath);
             c_hlpProvider.SetHelpNavigator(this, HelpNavigator.Topic);
+            // hh.exe expects forward slashes in the part after "::", so
+            // "htm\Dialogs\mainDialog.htm" becomes "htm/Dialogs/mainDialog.htm".
             m_strPersistentHelpViewerArguments = m_strChmFileFullPath + "::" + (keywordTopicPath.Replace('\\', '/'));   // 1 backslash
         }
 
@@ -115,6 +121,8 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
         {
             if (System.IO.File.Exists(projectItemData.FilePath) != false)
             {
+                // Deletion goes through the solution model so that the project drops its
+                // reference; a file that is not on disk, or not in any project, is left as it is.
                 ProjectItem projectItem;
                 projectItem = m_applicationObject.Solution.FindProjectItem(projectItemData.FilePath);
                 if (projectItem != null)
@@ -126,22 +134,21 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 
         private void OpenFileInIde(ProjectItemData projectItemData, bool viewCode)
         {
-            const string vsDesignerView = "{7651A702-06E5-11D1-8EBD-00A0C90F26EA}";
-            const string vsPrimaryView = "{00000000-0000-0000-0000-000000000000}";
-
-            if (File.Exists(projectItemData.FilePath) != false)
+            if (System.IO.File.Exists(projectItemData.FilePath))
             {
-                if ((viewCode == false) && (projectItemData.HasDesigner != false))
+                // Designer view is used only when code view was not asked for and the item has a
+                // designer; otherwise the primary view opens.
+                if (!viewCode && projectItemData.HasDesigner)
                 {
-                    m_applicationObject.ItemOperations.OpenFile(projectItemData.FilePath, vsDesignerView);
+                    m_applicationObject.ItemOperations.OpenFile(projectItemData.FilePath, EnvDTE.Constants.vsext_vk_Designer);
                 }
-                else if (viewCode != false)
+                else if (viewCode)
                 {
-                    m_applicationObject.ItemOperations.OpenFile(projectItemData.FilePath, vsPrimaryView);
+                    m_applicationObject.ItemOperations.OpenFile(projectItemData.FilePath, EnvDTE.Constants.vsext_vk_Code);
                 }
                 else
                 {
-                    m_applicationObject.ItemOperations.OpenFile(projectItemData.FilePath, vsPrimaryView);
+                    m_applicationObject.ItemOperations.OpenFile(projectItemData.FilePath, EnvDTE.Constants.vsext_vk_Primary);
                 }
             }
         }
@@ -156,6 +163,8 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                 {
                     UIHierarchyItems colItems;
                     colItems = m_applicationObject.ToolWindows.SolutionExplorer.UIHierarchyItems;
+                    // Only a single root node in Solution Explorer is searched, which is the
+                    // solution node; any other count ends the lookup without a message.
                     if (colItems.Count != 1)
                     {
                         return;
@@ -164,7 +173,11 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                     if (item != null)
                     {
                         // Switch Solution Explorer into Track Activity mode, which makes it connected with the active document in the VS main window
+                        // Tracking is turned on for a moment so that selecting the item scrolls it
+                        // into view, and then turned off again.
                         m_applicationObject.ExecuteCommand("View.TrackActivityinSolutionExplorer", "True");
+                        // An item that is already selected is toggled off first, so that the next
+                        // Select call takes effect again.
                         if (item.IsSelected)
                         {
                             item.Select(vsUISelectionType.vsUISelectionTypeToggle);
@@ -181,6 +194,10 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             }
         }
 
+        /// <summary>
+        /// Folders and projects that this method expands are collapsed again after their children
+        /// have been visited, so the tree keeps the expansion the user had.
+        /// </summary>
         private void _loadSolutionItems(EnvDTE.UIHierarchyItems items)
         {
             List<UIHierarchyItem> toBeCollapsed = new List<UIHierarchyItem>();
@@ -250,6 +267,8 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
         private EnvDTE.UIHierarchyItem FindHierarchyItem2(EnvDTE.UIHierarchyItems items, object item)
         {
             UIHierarchyItem cc = FindHierarchyItem(items, item);
+            // A nested project may appear in the tree only as its parent project item, so that
+            // item is searched when the project itself is not found.
             if ((cc == null) && (item is Project) && (((Project)item).ParentProjectItem != null))
             {
                 cc = FindHierarchyItem(items, ((Project)item).ParentProjectItem);
@@ -258,6 +277,10 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             return cc;
         }
 
+        /// <summary>
+        /// The stack holds the path from the item up to the top-level project, so popping it walks
+        /// down from the root, one level per pop.
+        /// </summary>
         private EnvDTE.UIHierarchyItem FindHierarchyItem(EnvDTE.UIHierarchyItems items, object item)
         {
             Stack itemsStack = new Stack();
@@ -266,6 +289,8 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             UIHierarchyItem foundItem = null;
             while (itemsStack.Count != 0)
             {
+                // Some hierarchy nodes only fill in their children after the default action is run
+                // on the parent, so that is tried when setting Expanded does not work.
                 if (items.Expanded == false)
                 {
                     items.Expanded = true;
@@ -278,6 +303,8 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                 }
 
                 object objItem = itemsStack.Pop();
+                // selitem is cleared on every level, so the result is null if any step of the path
+                // is missing from the tree.
                 foundItem = null;
                 foreach (UIHierarchyItem uitem in items)
                 {
@@ -294,6 +321,10 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             return foundItem;
         }
 
+        /// <summary>
+        /// The recursion stops at the Solution, which is not pushed, or at a project with no parent
+        /// item; any other object type throws.
+        /// </summary>
         private void CreateItemsStack(Stack s, object item)
         {
             if (item is ProjectItem)
@@ -326,19 +357,25 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
         /// </summary>
         private void ExploreFile()
         {
+            // This uses only the first selected item, so the caller must make sure at least one
+            // item is selected; SetGuiState enables the Explore button only in SingleSelection.
             WindowsExplorer.NavigateToDirectory( c_dgvProjectItems.SelectedProjectItems[0].FilePath);
             OnProjectItemsExplored( new SelectedProjectItemsEventArgs( c_dgvProjectItems.SelectedProjectItems[0], Keys.None, false));
         }
 
         private void CommandLineForFile()
         {
+            // Like ExploreFile, this reads only the first selected item and needs m_configuration
+            // to be set, because its CommandLineType is read here.
             CommandLine.NavigateToDirectory(c_dgvProjectItems.SelectedProjectItems[0].FilePath, m_configuration.CommandLineType);
             OnProjectItemsExplored(new SelectedProjectItemsEventArgs(c_dgvProjectItems.SelectedProjectItems[0], Keys.None, false));
         }
 
         private void ConfigureSonicFileFinder()
         {
-            if ((m_configuration.DisplayMode == SonicFileFinderConfigurationTypes.DisplayMode.PopupWindow) && (m_configuration.HideToolBarInPopupWindow == true) ||
+            // The command panel and its separator are hidden only when the option for the current
+            // display mode asks for it; other display modes always show them.
+            if ((m_configuration.DisplayMode == SonicFileFinderConfigurationTypes.DisplayMode.Popup) && (m_configuration.HideToolBarInPopupWindow == true) ||
                 (m_configuration.DisplayMode == SonicFileFinderConfigurationTypes.DisplayMode.ToolWindow) && (m_configuration.HideToolBarInToolWindow == true))
             {
                 c_Separator.Visible = false;
@@ -356,11 +393,15 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             c_dgvProjectItems.DefaultFileOpenMode = m_configuration.FileOpenMode;
             c_btnCommandLine.Visible = !m_configuration.HideCommandLineButton;
             c_dgvProjectItems.DisableSearchHistory = m_configuration.DisableSearchHistory;
+            // The search history is read from the configuration here and written back through
+            // UpdateSearchHistory whenever the grid adds an entry.
             c_dgvProjectItems.SearchHistory = m_configuration.SearchHistory;
             c_dgvProjectItems.MaxNumberOfDisplayedHistoryEntries = m_configuration.MaxNumberOfDisplayedHistoryEntries;
             c_dgvProjectItems.SortPriorityVisible = !m_configuration.HideSortPriority;
             c_dgvProjectItems.CurrentSorting = m_configuration.CurrentSorting;
             // Make the FontSize possible to show in the vs main window
+            // A new Font object is made because Font is immutable; the family stays the same and
+            // only the size comes from the configuration.
             this.Font = new Font(this.Font.FontFamily, m_configuration.FontSize);
         }
 
@@ -380,6 +421,8 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
         protected override void OnLoad(System.EventArgs e)
         {
             base.OnLoad(e);
+            // The state is worked out again on load because ProjectItems may have been set before
+            // the control had a handle.
             if (ProjectItems.Count == 0)
             {
                 SetGuiState(GuiStates.Empty, false);
@@ -405,6 +448,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 
         private void HandleFileDeletion(object sender, SelectedProjectItemsEventArgs e)
         {
+            // The default button is No, so pressing Enter on the prompt does not delete anything.
             if (System.Windows.Forms.DialogResult.Yes == MessageBox.Show("Really delete the selected file(s)?", "Delete files",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
             {
@@ -427,6 +471,8 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 
         private void HandleFilterChanged(object sender, FilterChangedEventArgs e)
         {
+            // After a filter change the state is set by the filtered count, not the selection;
+            // afterSearch is true so the search box keeps focus while the user types.
             if (c_dgvProjectItems.FilteredProjectItems.Count > 0)
             {
                 SetGuiState(GuiStates.SingleSelection, true);
@@ -440,6 +486,8 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 
         private void HandleSelectionChanged(object sender, SelectedProjectItemsEventArgs e)
         {
+            // A selection change with nothing left after filtering counts as Empty, even if the
+            // unfiltered list still has items.
             if (c_dgvProjectItems.FilteredProjectItems.Count > 0)
             {
                 if (e.SelectedProjectItems.Count == 1)
@@ -482,6 +530,8 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 
         private void HandleSelectionProcessed(object sender, SelectedProjectItemsEventArgs e)
         {
+            // Ctrl+E and Ctrl+Shift+E act only when exactly one item is selected; with any other
+            // key combination or count, every selected item is opened instead.
             // Check if CTRL-E
             if (e.PressedKeys == (Keys.E | Keys.Control) && e.SelectedProjectItems.Count == 1)
             {
@@ -512,6 +562,8 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 
         protected virtual void OnProjectItemsLaunched ( SelectedProjectItemsEventArgs e)
         {
+            // The handler is copied to a local variable first, so it cannot become null between
+            // the check and the call.
             EventHandler<SelectedProjectItemsEventArgs> handler = ProjectItemsLaunched;
             if ( handler != null)
             {
@@ -552,20 +604,33 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             bool handled = false;
 
             // Only handle keypresses, not keyups.
+            // Only key-down (256) and system-key-down (260) messages are handled here, so a held
+            // key repeats the action, while key-up messages and others go straight to the base
+            // class.
             if (msg.Msg == WM_KEYDOWN || msg.Msg == WM_SYSKEYDOWN)
             {
+                // The font shortcuts compare against the whole combined keyData value, so a single
+                // added modifier bit makes the comparison fail and the keys go on to the grid
+                // instead.
                 // INCREASE FONTSIZE
                 if (keyData == (Keys.RButton | Keys.MButton | Keys.Space | Keys.Shift | Keys.Control | Keys.Alt))
                 {
+                    // increase font size
                     this.Font = new Font(this.Font.FontFamily, this.Font.Size + 0.25f);
+                    // The new size is written back to the configuration so it is restored the next
+                    // time ConfigureSonicFileFinder runs; each key press changes the size by 0.25
+                    // pt, for example 8.25 to 8.5.
                     m_configuration.FontSize = m_configuration.FontSize = this.Font.Size;
 
                 }
                 // DECREASE FONTSIZE
                 else if (keyData == (Keys.Back | Keys.Space | Keys.Shift | Keys.Control | Keys.Alt))
                 {
+                    // decrease font size, minimum size: 8.25 pt
                     if (this.Font.Size > 8.25f)
                     {
+                        // The size is only reduced while it is above 8.25, so 8.5 can step down to
+                        // 8.25 but never below it.
                         this.Font = new Font(this.Font.FontFamily, this.Font.Size - 0.25f);
                         m_configuration.FontSize = m_configuration.FontSize = this.Font.Size;
                     }
@@ -577,6 +642,8 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                 } // if
             }
 
+            // When neither the font shortcuts nor the grid take the key, the base class gets it,
+            // so dialog keys and menu accelerators keep working.
             if (!handled)
             {
                 return base.ProcessCmdKey(ref msg, keyData);
@@ -601,6 +668,9 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             c_dgvProjectItems.PresetSearchBox(searchValue);
         }
 
+        /// <summary>
+        /// Removes all search value texts and deactivates search filtering.
+        /// </summary>
         public void ClearSearchInput()
         {
             c_dgvProjectItems.ClearSearchInput();
@@ -628,6 +698,8 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             set
             {
                 c_dgvProjectItems.ProjectItems = value;
+                // Setting the list recomputes the GUI state from the grid's own selection after
+                // the assignment, not from the value passed in.
                 if (c_dgvProjectItems.ProjectItems.Count > 0)
                 {
                     if (c_dgvProjectItems.SelectedProjectItems.Count == 0)
@@ -690,6 +762,10 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 
         #region virtual member functions
 
+        /// <summary>
+        /// Explore and CommandLine work on one file only, so they are enabled only in
+        /// SingleSelection; Open accepts any number of selected items.
+        /// </summary>
         protected virtual void SetGuiState ( GuiStates guiState, bool afterSearch)
         {
             m_objGuiState = guiState;
@@ -716,6 +792,8 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                     c_btnOpen.Enabled = false;
                     break;
 
+                // Empty also disables the grid itself, not just the buttons, so the user cannot
+                // interact with an empty list.
                 case GuiStates.Empty:
                     c_dgvProjectItems.Enabled = false;
                     c_btnExplore.Enabled = false;
@@ -724,6 +802,8 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                     break;
             }
 
+            // After any state change except one caused by typing, focus returns to the search box,
+            // so each selection or list change leaves the user ready to type again.
             if (!afterSearch)
             {
                 c_dgvProjectItems.ActivateSearchBox();

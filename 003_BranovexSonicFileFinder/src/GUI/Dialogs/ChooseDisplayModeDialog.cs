@@ -9,10 +9,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Branovex.SonicFileFinder;
 using Branovex.Library.WinForms.Controls;
-using Branovex.Library.WinForms.Dialogs;
 
 using SFF_Resources = Branovex.SonicFileFinder.Properties.Resources;
-using SFC_Types = Branovex.SonicFileFinder.Configuration.SonicFileFinderConfigurationTypes;
+using SFC_Types = Branovex.SonicFileFinder.SonicFileFinderConfigurationTypes;
 
 namespace Branovex.SonicFileFinder.GUI.Dialogs
 {

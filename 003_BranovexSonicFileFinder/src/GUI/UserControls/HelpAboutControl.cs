@@ -43,14 +43,19 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                 
             // The file name has no directory part, so the first branch is the one taken and the
             // help file is looked for beside the add-in assembly.
+            // Determine the directory containing the help file.
             string
                 strDirectory = Path.GetDirectoryName( strRelativeFileName );
+            // The path defaults to the current directory containing the help file for this application
+            // Here we grab the path if that is not whats passed in  
             if ( strDirectory.Length == 0 || strDirectory == "." )
             {
+                // strip off c:\documents and settings....//
                 // CodeBase is a URI string; LocalPath turns it into a file path before the
                 // directory is taken.
                 Uri
                     objUri = new Uri( Assembly.GetExecutingAssembly().CodeBase );
+                // start building path using program exe start
                 strAbsoluteFileName = Path.Combine( Path.GetDirectoryName( objUri.LocalPath ),
                     Path.GetFileName( strRelativeFileName ) );
             }

@@ -8,6 +8,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 {
 	/// <summary>
 	/// This user control presents the search history in a grid.
+	/// Summary description for SearchHistory.
 	/// </summary>
 	public class SearchHistory : UserControl
 	{
@@ -37,8 +38,12 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 		private DataGridViewTextBoxColumn c_clmSpacer;
 		private DataGridViewTextBoxColumn c_clmExcludedTerms;
 
+		/// <summary>
+		/// Default constructor
+		/// </summary>
 		public SearchHistory()
 		{
+			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
 			ConfigureDataGridView();
 		}
@@ -63,12 +68,14 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 				result = listItemHeight * (MaxNumberOfDisplayedHistoryEntries > 0 && m_lstSearchHistoryItems.Count > MaxNumberOfDisplayedHistoryEntries ? MaxNumberOfDisplayedHistoryEntries : m_lstSearchHistoryItems.Count);
 
 				result += 1; // always one pixel too small
+				// account for one pixel border lines at the buttom of the grid.
 			}
 			return result;
 		}
 
 		/// <summary>
 		/// sets the font to use in the grid (a specialized user control)
+		/// Set the font of the grid displaying the history entries.
 		/// </summary>
 		/// <param name="font">a Font object</param>
 		public void SetGridFont(System.Drawing.Font font)
@@ -156,6 +163,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 
 		/// <summary>
 		/// selects the next history entry - will do nothing if at the end of the history buffer
+		/// Selects the next history entry in the data grid.
 		/// </summary>
 		public void SelectNextEntry()
 		{
@@ -164,6 +172,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 
 		/// <summary>
 		/// selects the next history entry - will do nothing if at the start of the history buffer
+		/// Selects the previous history entry in the data grid.
 		/// </summary>
 		public void SelectPreviousEntry()
 		{
@@ -186,7 +195,9 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 
 		/// <summary>
 		/// attempts to select the next or previous history entry - does nothing if we are already on the last or first entry
+		/// Sets the data grid selection to the next or previous history entry item.
 		/// </summary>
+		/// <param name="selectNext">If true, the next history entry is selected, otherwise it is the previous entry.</param>
 		private void SelectHistoryEntry(bool selectNext)
 		{
 			// The flag is opened for the duration of this call so the grid's SelectionChanged
@@ -205,11 +216,13 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 					int index = c_grdHistoryEntries.SelectedRows[0].Index;
 					if (selectNext)
 					{
+						// move the selection down
 						if (index < c_grdHistoryEntries.Rows.Count - 1)
 							c_grdHistoryEntries.Rows[++index].Selected = true;
 					}
 					else
 					{ // select previous
+						// move the selection up
 						if (index > 0)
 							c_grdHistoryEntries.Rows[--index].Selected = true;
 					}
@@ -263,6 +276,9 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 			int requiredHeight = GetHistoryListHeight();
 			OnHeightChanged(new HeightChangedEventArgs(requiredHeight));
 		}
+		/// <summary>
+		/// Event Handler for the SelectionChanged event of the history data grid.
+		/// </summary>
 		private void grdHistoryEntries_SelectionChanged(object sender, EventArgs e)
 		{
 			if (c_grdHistoryEntries.SelectedRows.Count > 0)
@@ -275,6 +291,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 					SearchHistoryEntry selectedEntry = c_grdHistoryEntries.SelectedRows[0].DataBoundItem as SearchHistoryEntry; // we only allow single selection
 					// A grid with zero height has no room to display a row, so
 					// FirstDisplayedScrollingRowIndex is not set in that case.
+					// Make sure the grid doesn't remain scrolled up but is properly scrolled to the last entry.
 					if (c_grdHistoryEntries.Height > 0)
 						c_grdHistoryEntries.FirstDisplayedScrollingRowIndex = c_grdHistoryEntries.SelectedRows[0].Index;
 					SelectedHistoryItemEventArgs e2 = new SelectedHistoryItemEventArgs(selectedEntry);

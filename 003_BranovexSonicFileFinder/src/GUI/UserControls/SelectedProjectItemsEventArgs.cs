@@ -14,6 +14,9 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
         private System.Windows.Forms.Keys
             m_ePressedKeys;
 
+        /// <summary>
+        /// Gets or sets the selected project items.
+        /// </summary>
         public ProjectItemDataList SelectedProjectItems
         {
             set
