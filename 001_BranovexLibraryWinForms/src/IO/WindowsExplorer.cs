@@ -66,7 +66,7 @@ namespace Branovex.Library.IO
             {
                 ShellExecuteEx(ref objExecuteInfo);
             }
-            catch (DllNotFoundException)
+            catch (Exception objException) when (objException is DllNotFoundException || objException is EntryPointNotFoundException)
             {
                 StartExplorer("/properties,\"" + filePath + "\"");
             }

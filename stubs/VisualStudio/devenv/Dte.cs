@@ -549,7 +549,7 @@ namespace Branovex.Stubs.VisualStudio
 
         public CommandBars()
         {
-            m_objMenuBar.Controls.Insert(new CommandBarControl { Caption = "Tools", CommandBar = new CommandBar("Tools") }, 1);
+            m_objMenuBar.Controls.Add(Microsoft.VisualStudio.CommandBars.MsoControlType.msoControlPopup, null, null, 1, false).Caption = "Tools";
         }
 
         public CommandBar this[object index]

@@ -35,6 +35,7 @@ namespace Branovex.Stubs.VisualStudio
                 return 1;
             }
             Patches.Apply();
+            if (Environment.GetEnvironmentVariable("DEVENV_DEBUG") != null) AppDomain.CurrentDomain.FirstChanceException += (s, e) => Console.WriteLine("DEBUG " + e.Exception.GetType().Name + ": " + e.Exception.Message + "\n" + new System.Diagnostics.StackTrace(1, true).ToString().Split('\n').Take(6).Aggregate((a, b) => a + "\n" + b));
 
             string strAppData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             Dte objDte = new Dte(args[0], Path.Combine(strAppData, "Microsoft", "VisualStudio", "devenv.commands"));

@@ -20,6 +20,7 @@ namespace Branovex.SonicFileFinder.GUI.Dialogs
 		private System.ComponentModel.IContainer components;
 		private SonicFileFinderControl c_SonicFileFinder;
 		private ToolWindowPane m_objParentToolWindow;
+		private EnvDTE.Window m_objParentWindow;
 
 
 		#region HandleFilterChanged + SetTitle
@@ -30,8 +31,8 @@ namespace Branovex.SonicFileFinder.GUI.Dialogs
 
 		private void SetTitle (int filteredItemsCount)
 		{
-			m_objParentToolWindow.Caption = AddInConstants.GetProductName () + " (" +
-				filteredItemsCount + " files found)";
+			string strCaption = AddInConstants.GetProductName () + " (" + filteredItemsCount + " files found)";
+			if (m_objParentWindow != null) m_objParentWindow.Caption = strCaption; else m_objParentToolWindow.Caption = strCaption;
 		}
 		#endregion
 
@@ -39,6 +40,11 @@ namespace Branovex.SonicFileFinder.GUI.Dialogs
 		public void SetParentToolWindow (ToolWindowPane parentToolWindow)
 		{
 			m_objParentToolWindow = parentToolWindow;
+		}
+
+		public void SetParentToolWindow (EnvDTE.Window parentToolWindow)
+		{
+			m_objParentWindow = parentToolWindow;
 		}
 		#endregion
 

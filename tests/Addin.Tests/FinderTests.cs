@@ -1,0 +1,297 @@
+/*
+ * The finder as the popup host joins it: a FormContainer around the SonicFileFinderControl and its
+ * SearchableDataGridView, shown modally on a list of ProjectItemData made here. Keys go through
+ * the controls' ProcessCmdKey chain as a key press in the search box does; then the sort and
+ * filter rules the finder rests on.
+ */
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Branovex.SonicFileFinder;
+using Branovex.SonicFileFinder.GUI;
+using Branovex.SonicFileFinder.GUI.Dialogs;
+using Branovex.SonicFileFinder.GUI.UserControls;
+using Xunit;
+
+public class FinderTests
+{
+    static readonly string[] Paths = { "/src/App/MainForm.cs", "/src/App/MainForm.Designer.cs", "/src/App/GUI/SettingsForm.cs",
+        "/src/App/GUI/HelpRequestBox.cs", "/src/Lib/MainWindow.xaml", "/src/Lib/ProjectHelper.cs" };
+
+    static ProjectItemDataList Items()
+    {
+        var list = new ProjectItemDataList();
+        foreach (var path in Paths)
+            list.Add(new ProjectItemData(path.Split('/')[2], path, false) { ShortenedFilePath = path });
+        return list;
+    }
+
+    static SonicFileFinderConfiguration Defaults() =>
+        new ConfigurationManager(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config")).LoadConfiguration();
+
+    static FormContainer Popup(SonicFileFinderConfiguration configuration)
+    {
+        var form = new FormContainer { ProjectItems = Items(), Configuration = configuration };
+        form.InitializeTitle();
+        return form;
+    }
+
+    /// <summary>Shows the form modally, runs the steps inside its message loop, then closes it.</summary>
+    static void Show(Form form, Action steps)
+    {
+        Exception error = null;
+        EventHandler idle = null;
+        idle = (s, e) =>
+        {
+            Application.Idle -= idle;
+            try { steps(); } catch (Exception x) { error = x; }
+            if (form.Visible && form.DialogResult == DialogResult.None) form.Close();
+        };
+        Application.Idle += idle;
+        form.ShowDialog();
+        if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+    }
+
+    static void Pump(Func<bool> done)
+    {
+        for (var watch = Stopwatch.StartNew(); !done() && watch.ElapsedMilliseconds < 5000; Thread.Sleep(10))
+            Application.DoEvents();
+        Assert.True(done());
+    }
+
+    static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
+
+    static void Type(Form form, string include, string exclude = "")
+    {
+        var filtered = false;
+        EventHandler<FilterChangedEventArgs> handler = (s, e) => filtered = true;
+        Find<SonicFileFinderControl>(form, "c_SonicFileFinder").FilterChanged += handler;
+        Find<TextBox>(form, "c_txtExcludedInput").Text = exclude;
+        Find<TextBox>(form, "c_txtSearchInput").Text = include;
+        Pump(() => filtered);
+        Find<SonicFileFinderControl>(form, "c_SonicFileFinder").FilterChanged -= handler;
+    }
+
+    static void Key(Form form, Keys keys)
+    {
+        var box = Find<TextBox>(form, "c_txtSearchInput");
+        var message = Message.Create(box.Handle, 0x100, (IntPtr)(int)(keys & Keys.KeyCode), IntPtr.Zero);
+        typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { message, keys });
+    }
+
+    static DataGridView Grid(Form form) => Find<DataGridView>(form, "c_grdProjectItemData");
+
+    static string[] Listed(Form form, int column = 0) =>
+        Grid(form).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[column].FormattedValue.ToString()).ToArray();
+
+    [Theory]
+    [InlineData("main form", "", "MainForm.cs MainForm.Designer.cs")]          // several terms AND-ed
+    [InlineData("*Form.cs", "", "MainForm.cs SettingsForm.cs")]                 // wildcards
+    [InlineData("?ain*", "", "MainForm.cs MainForm.Designer.cs MainWindow.xaml")]
+    [InlineData("HRB", "", "HelpRequestBox.cs")]                                // initials
+    [InlineData("\\gui", "", "HelpRequestBox.cs SettingsForm.cs")]              // a \path term
+    [InlineData("main", "designer", "MainForm.cs MainWindow.xaml")]            // the exclude box
+    public void TypingNarrowsTheListAndTheTitleCount(string include, string exclude, string expected)
+    {
+        var form = Popup(Defaults());
+        Assert.Equal("SonicFileFinder (6 files found)", form.Text);
+        Show(form, () =>
+        {
+            Type(form, include, exclude);
+            Assert.Equal(expected.Split(' '), Listed(form).OrderBy(n => n, StringComparer.Ordinal));
+            Assert.Equal($"SonicFileFinder ({Listed(form).Length} files found)", form.Text);
+        });
+    }
+
+    [Fact]
+    public void MatchPercentageRanksTheListByDefault()
+    {
+        var form = Popup(Defaults());
+        Show(form, () =>
+        {
+            Type(form, "main");
+            Assert.Equal(new[] { "MainForm.cs", "MainWindow.xaml", "MainForm.Designer.cs" }, Listed(form));
+            Assert.Equal(new[] { "36%", "26%", "20%" }, Listed(form, 2));
+        });
+    }
+
+    [Fact]
+    public void ColumnClicksAndCtrlDigitsSortWithThePriorityBar()
+    {
+        var configuration = Defaults();
+        var form = Popup(configuration);
+        Show(form, () =>
+        {
+            var bar = Find<SortingDisplay>(form, "c_sortingDisplay");
+            Func<string[]> priorities = () => bar.Controls.Find("c_label", true).Select(l => l.Text).ToArray();
+            Assert.Equal(new[] { "Match", "Filename" }, priorities());
+
+            Key(form, Keys.Control | Keys.D1);
+            Assert.Equal(Paths.Select(Path.GetFileName).OrderByDescending(n => n, StringComparer.CurrentCulture), Listed(form));
+            Assert.Equal(new[] { "Filename", "Match" }, priorities());
+
+            typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Grid(form), new object[] { new DataGridViewCellMouseEventArgs(1, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+            Assert.Equal(new[] { "SettingsForm.cs", "MainForm.Designer.cs", "MainForm.cs", "HelpRequestBox.cs", "ProjectHelper.cs", "MainWindow.xaml" }, Listed(form));
+            Assert.Equal(new[] { "Project", "Filename", "Match" }, priorities());
+            Assert.Equal("ProjectName ASC, FileName DESC, SearchRelevance DESC", configuration.CurrentSorting);
+        });
+    }
+
+    [Fact]
+    public void EnterLaunchesClosesAndKeepsTheSearchInTheHistory()
+    {
+        var configuration = Defaults();
+        var form = Popup(configuration);
+        foreach (var search in new[] { "main", "help" })
+        {
+            Show(form, () => { Type(form, search); Key(form, Keys.Enter); Assert.Equal(DialogResult.Cancel, form.DialogResult); });
+            Assert.False(form.IsDisposed);
+        }
+        Assert.Equal(new[] { "main", "help" }, configuration.SearchHistory.Select(h => h.IncludedTerms).OrderBy(t => t != "main"));
+
+        Show(form, () =>
+        {
+            Type(form, "x");
+            var history = new List<string>();
+            for (var i = 0; i < 3; i++)
+            {
+                Key(form, Keys.Control | Keys.Shift | Keys.Down);
+                history.Add(Find<TextBox>(form, "c_txtSearchInput").Text);
+            }
+            Assert.Equal(new[] { "x", "help", "main" }, history);
+        });
+    }
+
+    [Fact]
+    public void CtrlCCopiesTheSelectedPaths()
+    {
+        var form = Popup(Defaults());
+        Show(form, () =>
+        {
+            Type(form, "main");
+            Grid(form).SelectAll();
+            Key(form, Keys.Control | Keys.C);
+            Assert.Equal(new[] { Paths[0], Paths[4], Paths[1] }, Clipboard.GetText().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
+        });
+    }
+
+    [Fact]
+    public void FontSizeKeysGrowAndShrinkDownToTheDefault()
+    {
+        var configuration = Defaults();
+        var form = Popup(configuration);
+        Show(form, () =>
+        {
+            var finder = Find<SonicFileFinderControl>(form, "c_SonicFileFinder");
+            Key(form, Keys.Control | Keys.Alt | Keys.Shift | Keys.Up);
+            Assert.Equal(8.5f, finder.Font.Size);
+            Assert.Equal(8.5f, configuration.FontSize);
+            Key(form, Keys.Control | Keys.Alt | Keys.Shift | Keys.Down);
+            Key(form, Keys.Control | Keys.Alt | Keys.Shift | Keys.Down);
+            Assert.Equal(8.25f, finder.Font.Size);
+        });
+    }
+
+    [Fact]
+    public void ConfigurationDialogOptionsApplyToTheFinder()
+    {
+        var configuration = Defaults();
+        var form = Popup(configuration);
+        var dialog = new AddInConfigurationDialog();
+        dialog.SetConfiguration(configuration);
+        Show(dialog, () =>
+        {
+            foreach (var option in new[] { "c_chkHideMatchColumn", "c_chkHidePathColumn", "c_chkHideCommandLine", "c_chkHideToolBarInToolWindow" })
+                Find<CheckBox>(dialog, option).Checked = true;
+            Find<Button>(dialog, "c_btnOK").PerformClick();
+        });
+        form.Configuration = dialog.CurrentConfiguration;
+        Show(form, () =>
+        {
+            Assert.Equal(new[] { true, true, false, false }, Grid(form).Columns.Cast<DataGridViewColumn>().Select(c => c.Visible));
+            Assert.True(Find<Panel>(form, "c_pnlCommands").Visible);
+            Assert.True(Find<Button>(form, "c_btnExplore").Visible);
+            Assert.False(Find<Button>(form, "c_btnCommandLine").Visible);
+            configuration.DisplayMode = SonicFileFinderConfigurationTypes.DisplayMode.ToolWindow;
+            form.Configuration = configuration;
+            Assert.False(Find<Panel>(form, "c_pnlCommands").Visible);
+        });
+    }
+
+    [Fact]
+    public void PopupClosesOnEscapeAndReopensWhereItWasLeft()
+    {
+        var configuration = Defaults();
+        var form = Popup(configuration);
+        Show(form, () =>
+        {
+            form.Bounds = new Rectangle(30, 40, 700, 400);
+            Key(form, Keys.Escape);
+            Assert.Equal(DialogResult.Cancel, form.DialogResult);
+        });
+        Assert.False(form.IsDisposed);
+        Assert.Equal(new Size(700, 400), configuration.MainDialogSettings.Size);
+
+        var reopened = Popup(configuration);
+        Show(reopened, () => Assert.Equal(new Rectangle(30, 40, 700, 400), reopened.Bounds));
+    }
+
+    [Fact]
+    public void ConfigurationFileRoundTrip()
+    {
+        var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config");
+        var configuration = new ConfigurationManager(file).LoadConfiguration();
+        Assert.Equal(8.25f, configuration.FontSize);
+        configuration.HidePathColumn = true;
+        configuration.CommandLineType = Branovex.Library.IO.CommandLineType.PowerShell;
+        configuration.SearchHistory = new SearchHistoryEntryList { new SearchHistoryEntry("main", "designer", 0) };
+        configuration.MainDialogSettings = new DialogDisplaySettings { Size = new Size(640, 480) };
+        configuration.MainDialogSettings.SetLocation(new Point(10, 20), Screen.PrimaryScreen);
+        new ConfigurationManager(file) { CurrentConfiguration = configuration }.SaveConfiguration();
+
+        var loaded = new ConfigurationManager(file).LoadConfiguration();
+        Assert.True(loaded.HidePathColumn);
+        Assert.Equal(Branovex.Library.IO.CommandLineType.PowerShell, loaded.CommandLineType);
+        Assert.Equal("main designer", string.Join(" ", loaded.SearchHistory.Select(h => h.IncludedTerms + " " + h.ExcludedTerms)));
+        Assert.Equal(new Size(640, 480), loaded.MainDialogSettings.Size);
+        Assert.Equal(new Point(10, 20), loaded.MainDialogSettings.GetLocation(Screen.PrimaryScreen));
+    }
+
+    [Fact]
+    public void SortComparerDecidesByEachKeyInTurn()
+    {
+        var properties = TypeDescriptor.GetProperties(typeof(ProjectItemData));
+        var items = Items().ToList();
+        items[0].SearchRelevance = items[3].SearchRelevance = 50;
+        items[3].ShortenedFilePath = null;
+        items.Sort(new SortComparer<ProjectItemData>(new ListSortDescriptionCollection(new[] {
+            new ListSortDescription(properties["SearchRelevance"], ListSortDirection.Ascending),
+            new ListSortDescription(properties["FileName"], ListSortDirection.Descending) })));
+        Assert.Equal(new[] { "MainForm.cs", "HelpRequestBox.cs", "SettingsForm.cs" }, items.Take(3).Select(i => i.FileName));
+
+        Assert.True(new SortComparer<ProjectItemData>(properties["ShortenedFilePath"], ListSortDirection.Ascending).Compare(items[1], items[0]) < 0);
+        Assert.Equal(0, new SortComparer<ProjectItemData>(null, ListSortDirection.Ascending).Compare(items[0], items[1]));
+    }
+
+    [Fact]
+    public void FilterSplitsIncludedFromExcludedTermsAtNot()
+    {
+        var list = Items();
+        IBindingListView view = list;
+        view.Filter = "ShortenedFilePath='form$$NOT$$designer'";
+        Assert.Equal(new[] { "MainForm.cs", "SettingsForm.cs" }, list.Select(i => i.FileName));
+        view.RemoveFilter();
+        Assert.Equal(6, list.Count(i => i.SearchRelevance == 100));
+        view.Filter = "ShortenedFilePath='$$NOT$$form'";
+        Assert.Equal(new[] { "HelpRequestBox.cs", "MainWindow.xaml", "ProjectHelper.cs" }, list.Select(i => i.FileName));
+    }
+}
