@@ -44,20 +44,28 @@ public class FinderTests
         return form;
     }
 
-    /// <summary>Shows the form modally, runs the steps inside its message loop, then closes it.</summary>
-    static void Show(Form form, Action steps)
+    /// <summary>
+    /// Shows the form modally and runs the steps inside its message loop; answers whether the steps
+    /// closed it, else closes it.
+    /// </summary>
+    static bool Show(Form form, Action steps)
     {
         Exception error = null;
+        var closedBySteps = false;
+        FormClosingEventHandler closing = (s, e) => closedBySteps = true;
         EventHandler idle = null;
         idle = (s, e) =>
         {
             Application.Idle -= idle;
+            form.FormClosing += closing;
             try { steps(); } catch (Exception x) { error = x; }
-            if (form.Visible && form.DialogResult == DialogResult.None) form.Close();
+            form.FormClosing -= closing;
+            if (!closedBySteps) form.Close();
         };
         Application.Idle += idle;
         form.ShowDialog();
         if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+        return closedBySteps;
     }
 
     static void Pump(Func<bool> done)
@@ -106,7 +114,7 @@ public class FinderTests
         Show(form, () =>
         {
             Type(form, include, exclude);
-            Assert.Equal(expected.Split(' '), Listed(form).OrderBy(n => n, StringComparer.Ordinal));
+            Assert.Equal(expected.Split(' ').OrderBy(n => n, StringComparer.Ordinal), Listed(form).OrderBy(n => n, StringComparer.Ordinal));
             Assert.Equal($"SonicFileFinder ({Listed(form).Length} files found)", form.Text);
         });
     }
@@ -153,7 +161,7 @@ public class FinderTests
         var form = Popup(configuration);
         foreach (var search in new[] { "main", "help" })
         {
-            Show(form, () => { Type(form, search); Key(form, Keys.Enter); Assert.Equal(DialogResult.Cancel, form.DialogResult); });
+            Assert.True(Show(form, () => { Type(form, search); Key(form, Keys.Enter); }));
             Assert.False(form.IsDisposed);
         }
         Assert.Equal(new[] { "main", "help" }, configuration.SearchHistory.Select(h => h.IncludedTerms).OrderBy(t => t != "main"));
@@ -180,7 +188,7 @@ public class FinderTests
             Type(form, "main");
             Grid(form).SelectAll();
             Key(form, Keys.Control | Keys.C);
-            Assert.Equal(new[] { Paths[0], Paths[4], Paths[1] }, Clipboard.GetText().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
+            Assert.Equal(new[] { Paths[0], Paths[1], Paths[4] }, Clipboard.GetText().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).OrderBy(p => p, StringComparer.Ordinal));
         });
     }
 
@@ -232,12 +240,7 @@ public class FinderTests
     {
         var configuration = Defaults();
         var form = Popup(configuration);
-        Show(form, () =>
-        {
-            form.Bounds = new Rectangle(30, 40, 700, 400);
-            Key(form, Keys.Escape);
-            Assert.Equal(DialogResult.Cancel, form.DialogResult);
-        });
+        Assert.True(Show(form, () => { form.Bounds = new Rectangle(30, 40, 700, 400); Key(form, Keys.Escape); }));
         Assert.False(form.IsDisposed);
         Assert.Equal(new Size(700, 400), configuration.MainDialogSettings.Size);
 

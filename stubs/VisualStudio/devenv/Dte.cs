@@ -549,7 +549,7 @@ namespace Branovex.Stubs.VisualStudio
 
         public CommandBars()
         {
-            m_objMenuBar.Controls.Add(Microsoft.VisualStudio.CommandBars.MsoControlType.msoControlPopup, null, null, 1, false).Caption = "Tools";
+            m_objMenuBar.Controls.Items.Add(new CommandBarControl { Caption = "Tools", CommandBar = new CommandBar("Tools") });
         }
 
         public CommandBar this[object index]
@@ -580,14 +580,14 @@ namespace Branovex.Stubs.VisualStudio
     public class CommandBarControls : IEnumerable
     {
         private readonly CommandBar m_objParent;
-        private readonly List<CommandBarControl> m_lstControls = new List<CommandBarControl>();
+        internal readonly List<CommandBarControl> Items = new List<CommandBarControl>();
 
         public CommandBarControls(CommandBar parent)
         {
             m_objParent = parent;
         }
 
-        public int Count { get { return m_lstControls.Count; } }
+        public int Count { get { return Items.Count; } }
         internal string Name { get { return m_objParent.Name; } }
 
         /// <summary>A control by caption or by 1-based index.</summary>
@@ -595,7 +595,7 @@ namespace Branovex.Stubs.VisualStudio
         {
             get
             {
-                CommandBarControl objControl = index is string ? m_lstControls.FirstOrDefault(c => c.Caption == (string)index) : m_lstControls.ElementAtOrDefault(Convert.ToInt32(index) - 1);
+                CommandBarControl objControl = index is string ? Items.FirstOrDefault(c => c.Caption == (string)index) : Items.ElementAtOrDefault(Convert.ToInt32(index) - 1);
                 if (objControl == null)
                     throw new ArgumentException("No control " + index + " in " + m_objParent.Name);
                 return objControl;
@@ -611,20 +611,20 @@ namespace Branovex.Stubs.VisualStudio
 
         public IEnumerator GetEnumerator()
         {
-            return m_lstControls.ToList().GetEnumerator();
+            return Items.ToList().GetEnumerator();
         }
 
         internal CommandBarControl Insert(CommandBarControl control, int position)
         {
             control.Parent = this;
-            m_lstControls.Insert(Math.Max(0, Math.Min(position - 1, Count)), control);
+            Items.Insert(Math.Max(0, Math.Min(position - 1, Count)), control);
             Dte.Print("menu control added: " + Name + " > " + (control.Caption ?? (control.CommandBar != null ? "(popup)" : "(button)")));
             return control;
         }
 
         internal void Remove(CommandBarControl control)
         {
-            m_lstControls.Remove(control);
+            Items.Remove(control);
             Dte.Print("menu control removed: " + Name + " > " + control.Caption);
         }
     }

@@ -46,6 +46,13 @@ namespace Branovex.Stubs.VisualStudio
                 {
                     try
                     {
+                        // As a host does for its plug-ins, what the add-in loads by name is looked for beside it.
+                        string strAddInFolder = Path.GetDirectoryName(objAddIn.Key);
+                        AppDomain.CurrentDomain.AssemblyResolve += (s, a) =>
+                        {
+                            string strFile = Path.Combine(strAddInFolder, new AssemblyName(a.Name).Name + ".dll");
+                            return File.Exists(strFile) ? Assembly.LoadFrom(strFile) : null;
+                        };
                         objDte.Connect(Assembly.LoadFrom(objAddIn.Key).CreateInstance(objAddIn.Value, false), objAddIn.Value);
                     }
                     catch (Exception ex)
