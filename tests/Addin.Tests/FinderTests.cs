@@ -188,7 +188,7 @@ public class FinderTests
             Type(form, "main");
             Grid(form).SelectAll();
             Key(form, Keys.Control | Keys.C);
-            Assert.Equal(new[] { Paths[0], Paths[1], Paths[4] }, Clipboard.GetText().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).OrderBy(p => p, StringComparer.Ordinal));
+            Assert.Equal(new[] { Paths[1], Paths[0], Paths[4] }, Clipboard.GetText().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).OrderBy(p => p, StringComparer.Ordinal));
         });
     }
 

@@ -76,6 +76,8 @@ namespace Branovex.Stubs.VisualStudio
             {
                 if (args[i] is StandInProxy && !arrParameters[i].ParameterType.IsInstanceOfType(args[i]))
                     args[i] = Unwrap(args[i]);
+                else if (args[i] == Type.Missing)
+                    args[i] = null;
             }
             try
             {
