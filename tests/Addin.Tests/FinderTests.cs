@@ -95,7 +95,7 @@ public class FinderTests
         typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { message, keys });
     }
 
-    static DataGridView Grid(Form form) => Find<DataGridView>(form, "c_grdProjectItemData");
+    static DataGridView Grid(Form form, string name = "c_grdProjectItemData") => Find<DataGridView>(form, name);
 
     static string[] Listed(Form form, int column = 0) =>
         Grid(form).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[column].FormattedValue.ToString()).ToArray();
@@ -164,18 +164,15 @@ public class FinderTests
             Assert.True(Show(form, () => { Type(form, search); Key(form, Keys.Enter); }));
             Assert.False(form.IsDisposed);
         }
-        Assert.Equal(new[] { "main", "help" }, configuration.SearchHistory.Select(h => h.IncludedTerms).OrderBy(t => t != "main"));
+        Assert.Equal(2, configuration.SearchHistory.Count);
 
         Show(form, () =>
         {
+            Key(form, Keys.Control | Keys.Shift | Keys.Down);     // opens the history, newest first
+            Assert.Equal(new[] { "help", "main" }, Grid(form, "c_grdHistoryEntries").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
             Type(form, "x");
-            var history = new List<string>();
-            for (var i = 0; i < 3; i++)
-            {
-                Key(form, Keys.Control | Keys.Shift | Keys.Down);
-                history.Add(Find<TextBox>(form, "c_txtSearchInput").Text);
-            }
-            Assert.Equal(new[] { "x", "help", "main" }, history);
+            Key(form, Keys.Control | Keys.Shift | Keys.Down);     // chooses the newest again
+            Assert.Equal("help", Find<TextBox>(form, "c_txtSearchInput").Text);
         });
     }
 

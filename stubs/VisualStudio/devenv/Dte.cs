@@ -447,7 +447,7 @@ namespace Branovex.Stubs.VisualStudio
             if (File.Exists(fileName))
             {
                 foreach (string[] arrFields in File.ReadAllLines(fileName).Select(l => l.Split('\t')))
-                    m_lstCommands.Add(new Command { Commands = this, Name = arrFields[0], ProgID = arrFields[1], Bindings = arrFields.Skip(2).ToArray<object>() });
+                    m_lstCommands.Add(new Command { Commands = this, Name = arrFields[0], ProgID = arrFields[1], Text = arrFields[2], Bindings = arrFields.Skip(3).ToArray<object>() });
             }
         }
 
@@ -492,7 +492,7 @@ namespace Branovex.Stubs.VisualStudio
         {
             Directory.CreateDirectory(Path.GetDirectoryName(m_strFileName));
             File.WriteAllLines(m_strFileName, m_lstCommands.Where(c => c.ProgID != null)
-                .Select(c => string.Join("\t", new[] { c.Name, c.ProgID }.Concat(((object[])c.Bindings).Cast<string>()))));
+                .Select(c => string.Join("\t", new[] { c.Name, c.ProgID, c.Text }.Concat(((object[])c.Bindings).Cast<string>()))));
         }
     }
 

@@ -35,7 +35,6 @@ namespace Branovex.Stubs.VisualStudio
                 return 1;
             }
             Patches.Apply();
-            if (Environment.GetEnvironmentVariable("DEVENV_DEBUG") != null) AppDomain.CurrentDomain.FirstChanceException += (s, e) => Console.WriteLine("DEBUG " + e.Exception.GetType().Name + ": " + e.Exception.Message + "\n" + new System.Diagnostics.StackTrace(1, true).ToString().Split('\n').Take(6).Aggregate((a, b) => a + "\n" + b));
 
             string strAppData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             Dte objDte = new Dte(args[0], Path.Combine(strAppData, "Microsoft", "VisualStudio", "devenv.commands"));
@@ -123,7 +122,8 @@ namespace Branovex.Stubs.VisualStudio
 
     /// <summary>
     /// Patches Mono where it cannot host the add-in: Environment.UserInteractive always answers false
-    /// there, and AxHost.GetIPictureDispFromPicture needs COM. Applied before any add-in code runs.
+    /// there, AxHost.GetIPictureDispFromPicture needs COM, and Screen.DeviceName is not a Windows device
+    /// name. Applied before any add-in code runs.
     /// </summary>
     public static class Patches
     {
@@ -137,12 +137,19 @@ namespace Branovex.Stubs.VisualStudio
             Harmony objHarmony = new Harmony("Branovex.Stubs.VisualStudio.devenv");
             objHarmony.Patch(AccessTools.PropertyGetter(typeof(Environment), "UserInteractive"), new HarmonyMethod(typeof(Patches), "UserInteractive"));
             objHarmony.Patch(AccessTools.Method(typeof(AxHost), "GetIPictureDispFromPicture"), new HarmonyMethod(typeof(Patches), "GetIPictureDispFromPicture"));
+            objHarmony.Patch(AccessTools.PropertyGetter(typeof(Screen), "DeviceName"), null, new HarmonyMethod(typeof(Patches), "DeviceName"));
         }
 
         private static bool UserInteractive(ref bool __result)
         {
             __result = true;
             return false;
+        }
+
+        /// <summary>Names a screen as Windows does ("\\.\DISPLAY1"); Mono says "Display 0", which the add-in cannot cut to 12 characters.</summary>
+        private static void DeviceName(ref string __result)
+        {
+            __result = @"\\.\DISPLAY" + (int.Parse(__result.Substring(__result.LastIndexOf(' ') + 1)) + 1);
         }
 
         private static bool GetIPictureDispFromPicture(Image __0, ref object __result)
