@@ -50,7 +50,7 @@ namespace Branovex.SonicFileFinder
     public void SetLocation(Point location, Screen currentScreen)
     {
       bool bLocationFound = false;
-      string strDeviceName = currentScreen.DeviceName.Substring(0, 12);
+      string strDeviceName = currentScreen.DeviceName.Substring(0, Math.Min(12, currentScreen.DeviceName.Length));
       foreach (ScreenLocation objLocation in m_lstScreenLocations)
       {
         if (objLocation.DeviceName == strDeviceName)
@@ -75,7 +75,7 @@ namespace Branovex.SonicFileFinder
     public Point? GetLocation(Screen currentScreen)
     {
       Point? loc = null;
-      string strDeviceName = currentScreen.DeviceName.Substring(0, 12);
+      string strDeviceName = currentScreen.DeviceName.Substring(0, Math.Min(12, currentScreen.DeviceName.Length));
       foreach (ScreenLocation objLocation in m_lstScreenLocations)
       {
         if (objLocation.DeviceName == strDeviceName)

@@ -830,9 +830,9 @@ namespace Branovex.SonicFileFinder
 			}
 			set
 			{
-				// Mono's BindingSource hands its null Filter on to every list it is bound to;
-				// with no filter active there is nothing to apply.
-				if ( value == null && !m_bFiltered ) return;
+				// Mono's BindingSource hands its null Filter on to every list it is bound to, and sets
+				// it to null to remove a filter.
+				if ( value == null ) { if ( m_bFiltered ) ( (IBindingListView)this ).RemoveFilter(); return; }
 				this.m_strFilterString = value;
 				m_bFiltered = true;
 				

@@ -101,9 +101,9 @@ public class FinderTests
         Grid(form).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[column].FormattedValue.ToString()).ToArray();
 
     [Theory]
-    [InlineData("main form", "", "MainForm.cs MainForm.Designer.cs")]          // several terms AND-ed
+    [InlineData("main form", "", "MainForm.Designer.cs MainForm.cs")]          // several terms AND-ed
     [InlineData("*Form.cs", "", "MainForm.cs SettingsForm.cs")]                 // wildcards
-    [InlineData("?ain*", "", "MainForm.cs MainForm.Designer.cs MainWindow.xaml")]
+    [InlineData("?ain*", "", "MainForm.Designer.cs MainForm.cs MainWindow.xaml")]
     [InlineData("HRB", "", "HelpRequestBox.cs")]                                // initials
     [InlineData("\\gui", "", "HelpRequestBox.cs SettingsForm.cs")]              // a \path term
     [InlineData("main", "designer", "MainForm.cs MainWindow.xaml")]            // the exclude box
@@ -114,7 +114,7 @@ public class FinderTests
         Show(form, () =>
         {
             Type(form, include, exclude);
-            Assert.Equal(expected.Split(' ').OrderBy(n => n, StringComparer.Ordinal), Listed(form).OrderBy(n => n, StringComparer.Ordinal));
+            Assert.Equal(expected.Split(' '), Listed(form).OrderBy(n => n, StringComparer.Ordinal));
             Assert.Equal($"SonicFileFinder ({Listed(form).Length} files found)", form.Text);
         });
     }

@@ -254,6 +254,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 
             // then sort datagrid items
             this.m_objBindingSource.Sort = SortingHelper.BuildSortStringBasedOnSortInfo(sortInfos);
+            m_currentSorting = this.m_objBindingSource.Sort;
 
             // set sorting display at bottom of datagrid
             this.c_sortingDisplay.SetSorting(sortInfos);
@@ -1274,7 +1275,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             this.c_grdProjectItemData.RowHeadersVisible = false;
             dataGridViewCellStyle2.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.c_grdProjectItemData.RowsDefaultCellStyle = dataGridViewCellStyle2;
-            this.c_grdProjectItemData.RowTemplate.Height = 17;
+            this.c_grdProjectItemData.RowTemplate.Height = 18;
             this.c_grdProjectItemData.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.c_grdProjectItemData.ShowCellToolTips = false;
             this.c_grdProjectItemData.Size = new System.Drawing.Size(479, 452);
