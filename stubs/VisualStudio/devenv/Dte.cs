@@ -30,7 +30,7 @@ namespace Branovex.Stubs.VisualStudio
 
         public Dte(string solutionFile, string commandsFile)
         {
-            Commands = new Commands(this, commandsFile);
+            Commands = new Commands(commandsFile);
             Solution = new Solution(this, solutionFile);
             ActiveWindow = new Window("Text Editor");
         }
@@ -388,12 +388,6 @@ namespace Branovex.Stubs.VisualStudio
                 Dte.Print("tool window closed: " + m_strCaption);
             }
         }
-
-        /// <summary>The add-in's control in a tool window.</summary>
-        public Control ToolWindowControl
-        {
-            get { return m_frmToolWindow?.Controls[0]; }
-        }
     }
 
     [StandsFor(typeof(EnvDTE.TextSelection))]
@@ -441,7 +435,7 @@ namespace Branovex.Stubs.VisualStudio
             new Command { Name = "View.SynchronizeViews", Bindings = new object[] { "Global::Ctrl+Shift+Y" } },
         };
 
-        public Commands(Dte dte, string fileName)
+        public Commands(string fileName)
         {
             m_strFileName = fileName;
             if (File.Exists(fileName))

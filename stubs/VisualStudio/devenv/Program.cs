@@ -122,8 +122,7 @@ namespace Branovex.Stubs.VisualStudio
 
     /// <summary>
     /// Patches Mono where it cannot host the add-in: Environment.UserInteractive always answers false
-    /// there, AxHost.GetIPictureDispFromPicture needs COM, and Screen.DeviceName is not a Windows device
-    /// name. Applied before any add-in code runs.
+    /// there, and AxHost.GetIPictureDispFromPicture needs COM. Applied before any add-in code runs.
     /// </summary>
     public static class Patches
     {
@@ -137,19 +136,12 @@ namespace Branovex.Stubs.VisualStudio
             Harmony objHarmony = new Harmony("Branovex.Stubs.VisualStudio.devenv");
             objHarmony.Patch(AccessTools.PropertyGetter(typeof(Environment), "UserInteractive"), new HarmonyMethod(typeof(Patches), "UserInteractive"));
             objHarmony.Patch(AccessTools.Method(typeof(AxHost), "GetIPictureDispFromPicture"), new HarmonyMethod(typeof(Patches), "GetIPictureDispFromPicture"));
-            objHarmony.Patch(AccessTools.PropertyGetter(typeof(Screen), "DeviceName"), null, new HarmonyMethod(typeof(Patches), "DeviceName"));
         }
 
         private static bool UserInteractive(ref bool __result)
         {
             __result = true;
             return false;
-        }
-
-        /// <summary>Names a screen as Windows does ("\\.\DISPLAY1"); Mono says "Display 0", which the add-in cannot cut to 12 characters.</summary>
-        private static void DeviceName(ref string __result)
-        {
-            __result = @"\\.\DISPLAY" + (int.Parse(__result.Substring(__result.LastIndexOf(' ') + 1)) + 1);
         }
 
         private static bool GetIPictureDispFromPicture(Image __0, ref object __result)
