@@ -79,6 +79,7 @@ namespace Branovex.SonicFileFinder
         private SolutionEvents    m_objSolutionEvents;
         private ProjectItemsEvents   m_objProjectItemsEvents;
         private ProjectItemsEvents   m_objWebProjectItemsEvents;
+        private Microsoft.VisualStudio.VCProjectEngine.VCProjectEngineEvents m_objVcProjectEngineEvents;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="SonicFileFinderCommandPackage"/> class.

@@ -94,12 +94,11 @@ namespace Branovex.SonicFileFinder
 
             try
             {
-                Microsoft.VisualStudio.VCProjectEngine.VCProjectEngineEvents objVcProjectEngineEvents =
-                    (Microsoft.VisualStudio.VCProjectEngine.VCProjectEngineEvents)m_objApplicationObject.Events.GetObject("VCProjectEngineEventsObject");
-                objVcProjectEngineEvents.ItemAdded += HandleVcProjectItemAdded;
-                objVcProjectEngineEvents.ItemRemoved += HandleVsProjectItemRemoved;
-                objVcProjectEngineEvents.ItemRenamed += HandleVcProjectItemRenamed;
-                objVcProjectEngineEvents.ItemMoved += HandleVsProjectItemMoved;
+                m_objVcProjectEngineEvents = (Microsoft.VisualStudio.VCProjectEngine.VCProjectEngineEvents)m_objApplicationObject.Events.GetObject("VCProjectEngineEventsObject");
+                m_objVcProjectEngineEvents.ItemAdded += HandleVcProjectItemAdded;
+                m_objVcProjectEngineEvents.ItemRemoved += HandleVsProjectItemRemoved;
+                m_objVcProjectEngineEvents.ItemRenamed += HandleVcProjectItemRenamed;
+                m_objVcProjectEngineEvents.ItemMoved += HandleVsProjectItemMoved;
             }
             catch (Exception)
             {

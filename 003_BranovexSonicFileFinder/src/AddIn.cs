@@ -31,6 +31,7 @@ namespace Branovex.SonicFileFinder
         private SolutionEvents m_objSolutionEvents;
         private ProjectItemsEvents m_objProjectItemsEvents;
         private ProjectItemsEvents m_objWebProjectItemsEvents;
+        private Microsoft.VisualStudio.VCProjectEngine.VCProjectEngineEvents m_objVcProjectEngineEvents;
         private System.Windows.Forms.Timer m_objTimer = new System.Windows.Forms.Timer();
 
         #endregion
