@@ -1,7 +1,8 @@
 /*
  * Stand-in for Visual Studio (devenv.exe), the host program that loads the SonicFileFinder add-in.
  * Visual Studio is not rebuilt; this program does its part and no more:
- *   devenv.exe <solution.sln>  opens the solution, patches Mono where it cannot host the add-in,
+ *   devenv.exe <solution.sln>  opens the solution, patches Mono where it cannot host the add-in
+ *                              (and stands in for Windows' user32, see User32.cs),
  *                              loads every add-in whose .AddIn file is in the per-user or all-users
  *                              Microsoft\MSEnvShared\Addins folders and connects it at startup,
  *                              then raises the solution's Opened event.
@@ -122,7 +123,9 @@ namespace Branovex.Stubs.VisualStudio
 
     /// <summary>
     /// Patches Mono where it cannot host the add-in: Environment.UserInteractive always answers false
-    /// there, and AxHost.GetIPictureDispFromPicture needs COM. Applied before any add-in code runs.
+    /// there, AxHost.GetIPictureDispFromPicture needs COM, user32 is missing (User32 stands in for
+    /// it in each assembly as it loads), a bound DataGridView loses its Shift selection and a text box's
+    /// Ctrl+C with nothing selected empties the clipboard. Applied before any add-in code runs.
     /// </summary>
     public static class Patches
     {
@@ -136,12 +139,44 @@ namespace Branovex.Stubs.VisualStudio
             Harmony objHarmony = new Harmony("Branovex.Stubs.VisualStudio.devenv");
             objHarmony.Patch(AccessTools.PropertyGetter(typeof(Environment), "UserInteractive"), new HarmonyMethod(typeof(Patches), "UserInteractive"));
             objHarmony.Patch(AccessTools.Method(typeof(AxHost), "GetIPictureDispFromPicture"), new HarmonyMethod(typeof(Patches), "GetIPictureDispFromPicture"));
+            AppDomain.CurrentDomain.AssemblyLoad += (sender, e) => User32.PatchCallers(objHarmony, e.LoadedAssembly);
+            objHarmony.Patch(AccessTools.Method(typeof(DataGridView), "UpdateBindingPosition"), new HarmonyMethod(typeof(Patches), "EnterGridMove"), new HarmonyMethod(typeof(Patches), "LeaveGridMove"));
+            objHarmony.Patch(AccessTools.Method(typeof(DataGridView), "OnListPositionChanged"), new HarmonyMethod(typeof(Patches), "ListPositionChanged"));
+            objHarmony.Patch(AccessTools.Method(typeof(TextBoxBase), "Copy"), new HarmonyMethod(typeof(Patches), "Copy"));
         }
 
         private static bool UserInteractive(ref bool __result)
         {
             __result = true;
             return false;
+        }
+
+        /// <summary>
+        /// Mono's bound DataGridView hears the list position that it moves itself and selects the current row
+        /// anew, which drops a Shift selection; Windows' grid ignores its own move, and so does this.
+        /// </summary>
+        [ThreadStatic]
+        private static bool s_bGridMove;
+
+        private static void EnterGridMove()
+        {
+            s_bGridMove = true;
+        }
+
+        private static void LeaveGridMove()
+        {
+            s_bGridMove = false;
+        }
+
+        private static bool ListPositionChanged()
+        {
+            return !s_bGridMove;
+        }
+
+        /// <summary>Windows' edit control copies nothing while no text is selected; Mono's empties the clipboard.</summary>
+        private static bool Copy(TextBoxBase __instance)
+        {
+            return __instance.SelectionLength > 0;
         }
 
         private static bool GetIPictureDispFromPicture(Image __0, ref object __result)
