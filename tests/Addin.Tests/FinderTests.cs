@@ -190,6 +190,17 @@ public class FinderTests
     }
 
     [Fact]
+    public void PathColumnShowsEachPathBelowTheCommonFolder()
+    {
+        var form = Popup(Defaults());
+        Show(form, () =>
+        {
+            Assert.Equal("Path (relative to: /src/)", Grid(form).Columns[3].HeaderText);
+            Assert.Equal(Paths.Select(p => p.Substring("/src/".Length)).OrderBy(p => p, StringComparer.Ordinal), Listed(form, 3).OrderBy(p => p, StringComparer.Ordinal));
+        });
+    }
+
+    [Fact]
     public void FontSizeKeysGrowAndShrinkDownToTheDefault()
     {
         var configuration = Defaults();

@@ -979,7 +979,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                 }
                 else
                 {
-                    commonProjectFilePath += "\\";
+                    commonProjectFilePath += Path.DirectorySeparatorChar;
 
                     var match = Regex.Escape(commonProjectFilePath);
                     foreach (ProjectItemData projectItem in projectItems)
