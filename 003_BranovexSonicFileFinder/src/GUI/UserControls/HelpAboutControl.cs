@@ -25,6 +25,13 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
         public HelpAboutControl()
         {
             InitializeComponent();
+            // Mono's LinkLabel adds the padding and the text alignment's offset a second time to the
+            // area it draws the link in, which leaves only a corner of the text; there it starts top left.
+            if ( Type.GetType( "Mono.Runtime" ) != null )
+            {
+                c_lnkHelp.Padding = c_lnkAbout.Padding = Padding.Empty;
+                c_lnkHelp.TextAlign = c_lnkAbout.TextAlign = ContentAlignment.TopLeft;
+            }
         }
 
         /// <summary>
