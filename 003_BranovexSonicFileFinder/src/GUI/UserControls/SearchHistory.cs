@@ -398,7 +398,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 			dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Control;
 			dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.WindowText;
 			this.c_grdHistoryEntries.RowsDefaultCellStyle = dataGridViewCellStyle2;
-			this.c_grdHistoryEntries.RowTemplate.Height = 18;
+			this.c_grdHistoryEntries.RowTemplate.Height = 19;
 			this.c_grdHistoryEntries.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
 			this.c_grdHistoryEntries.ShowCellToolTips = false;
 			this.c_grdHistoryEntries.Size = new System.Drawing.Size(341, 155);
