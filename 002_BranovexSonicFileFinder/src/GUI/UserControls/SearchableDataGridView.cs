@@ -556,7 +556,10 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             c_grdProjectItemData.RowsDefaultCellStyle.Font = new Font(c_grdProjectItemData.RowsDefaultCellStyle.Font.FontFamily, this.Font.Size);
             c_searchHistory.SetGridFont(c_grdProjectItemData.RowsDefaultCellStyle.Font);
 
-            c_grdProjectItemData.AutoResizeRows();
+            // The height .NET's AutoResizeRows gives a line of text (1 + 2 px margins, 1 px border; Mono's
+            // leaves these out and then draws no text), kept in the template for the rows each filter makes anew.
+            c_grdProjectItemData.RowTemplate.Height = TextRenderer.MeasureText(" ", c_grdProjectItemData.RowsDefaultCellStyle.Font).Height + 4;
+            foreach (DataGridViewRow row in c_grdProjectItemData.Rows) row.Height = c_grdProjectItemData.RowTemplate.Height;
         }
 
         private void c_chkHistory_CheckedChanged(object sender, EventArgs e)

@@ -81,6 +81,9 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 		public void SetGridFont(System.Drawing.Font font)
 		{
 			c_grdHistoryEntries.RowsDefaultCellStyle.Font = font;
+			// Mono sizes no rows by AutoSizeRowsMode: the height .NET gives the first row (text, margins, borders).
+			c_grdHistoryEntries.RowTemplate.Height = TextRenderer.MeasureText(" ", font).Height + 5;
+			foreach (DataGridViewRow row in c_grdHistoryEntries.Rows) row.Height = c_grdHistoryEntries.RowTemplate.Height;
 		}
 
 		/// <summary>
