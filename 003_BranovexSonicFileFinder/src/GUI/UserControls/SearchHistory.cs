@@ -81,6 +81,9 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 		public void SetGridFont(System.Drawing.Font font)
 		{
 			c_grdHistoryEntries.RowsDefaultCellStyle.Font = font;
+			// Mono sizes no rows by AutoSizeRowsMode: the height .NET gives the first row (text, margins, borders).
+			c_grdHistoryEntries.RowTemplate.Height = TextRenderer.MeasureText(" ", font).Height + 5;
+			foreach (DataGridViewRow row in c_grdHistoryEntries.Rows) row.Height = c_grdHistoryEntries.RowTemplate.Height;
 		}
 
 		/// <summary>
@@ -398,7 +401,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 			dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Control;
 			dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.WindowText;
 			this.c_grdHistoryEntries.RowsDefaultCellStyle = dataGridViewCellStyle2;
-			this.c_grdHistoryEntries.RowTemplate.Height = 18;
+			this.c_grdHistoryEntries.RowTemplate.Height = 19;
 			this.c_grdHistoryEntries.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
 			this.c_grdHistoryEntries.ShowCellToolTips = false;
 			this.c_grdHistoryEntries.Size = new System.Drawing.Size(341, 155);
