@@ -131,7 +131,9 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 		{
 			// This flag stays false while CurrentCell moves, so the SelectionChanged handler
 			// clears the selection instead of raising SelectionChanged. The call marks the row as
-			// current without telling the caller.
+			// current without telling the caller. Afterwards the flag is as it was, so a selection that
+			// data binding makes later (the re-sort after AddEntry) is not taken for the user's.
+			bool allowSelectionEvents = m_allowSelectionEvents;
 			m_allowSelectionEvents = false; // deactivate events temporarily to avoid that the user control is reset unintentionally.
 			if (SearchEntryExists(includedTerms, excludedTerms))
 			{
@@ -148,7 +150,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 			}
 			else
 				c_grdHistoryEntries.ClearSelection();
-			m_allowSelectionEvents = true;
+			m_allowSelectionEvents = allowSelectionEvents;
 		}
 
 		/// <summary>
