@@ -124,8 +124,9 @@ namespace Branovex.Stubs.VisualStudio
     /// <summary>
     /// Patches Mono where it cannot host the add-in: Environment.UserInteractive always answers false
     /// there, AxHost.GetIPictureDispFromPicture needs COM, user32 is missing (User32 stands in for
-    /// it in each assembly as it loads), a bound DataGridView loses its Shift selection and a text box's
-    /// Ctrl+C with nothing selected empties the clipboard. Applied before any add-in code runs.
+    /// it in each assembly as it loads), a bound DataGridView loses its Shift selection, a grown DataGridView
+    /// keeps blank rows from a scroll made while it had no height and a text box's Ctrl+C with nothing selected
+    /// empties the clipboard. Applied before any add-in code runs.
     /// </summary>
     public static class Patches
     {
@@ -143,6 +144,7 @@ namespace Branovex.Stubs.VisualStudio
             objHarmony.Patch(AccessTools.Method(typeof(DataGridView), "UpdateBindingPosition"), new HarmonyMethod(typeof(Patches), "EnterGridMove"), new HarmonyMethod(typeof(Patches), "LeaveGridMove"));
             objHarmony.Patch(AccessTools.Method(typeof(DataGridView), "OnListPositionChanged"), new HarmonyMethod(typeof(Patches), "ListPositionChanged"));
             objHarmony.Patch(AccessTools.Method(typeof(TextBoxBase), "Copy"), new HarmonyMethod(typeof(Patches), "Copy"));
+            objHarmony.Patch(AccessTools.Method(typeof(DataGridView), "OnResize"), new HarmonyMethod(typeof(Patches), "GridResize"));
         }
 
         private static bool UserInteractive(ref bool __result)
@@ -177,6 +179,17 @@ namespace Branovex.Stubs.VisualStudio
         private static bool Copy(TextBoxBase __instance)
         {
             return __instance.SelectionLength > 0;
+        }
+
+        /// <summary>
+        /// On a resize Mono's grid takes its first row from the scroll offset, but no lower than the row count
+        /// less the rows shown from the current first row down, so a grid scrolled while it had no height keeps
+        /// its last rows at the top and blank space below when it grows. Counted from the top row, as here, the
+        /// rows all show once they fit, as on Windows.
+        /// </summary>
+        private static void GridResize(ref int ___first_row_index)
+        {
+            ___first_row_index = 0;
         }
 
         private static bool GetIPictureDispFromPicture(Image __0, ref object __result)
