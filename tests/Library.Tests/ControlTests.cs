@@ -101,6 +101,14 @@ namespace Branovex.Library.Tests
                 Assert.True(objParts.HasFlag(DataGridViewPaintParts.SelectionBackground));
                 Assert.False(objParts.HasFlag(DataGridViewPaintParts.Focus));
             }
+
+            // The designer's form, through the container: the same list setup
+            using (System.ComponentModel.Container objContainer = new System.ComponentModel.Container())
+            {
+                DataGridViewAsListView objDesigned = new DataGridViewAsListView(objContainer);
+                Assert.Equal(new object[] { false, false, false, true, DataGridViewSelectionMode.FullRowSelect },
+                    new object[] { objDesigned.RowHeadersVisible, objDesigned.AllowUserToAddRows, objDesigned.AllowUserToDeleteRows, objDesigned.ReadOnly, objDesigned.SelectionMode });
+            }
         }
 
         [Fact]

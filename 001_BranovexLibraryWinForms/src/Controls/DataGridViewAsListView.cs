@@ -31,11 +31,10 @@ namespace Branovex.Library.WinForms.Controls
         }
 
         public DataGridViewAsListView(System.ComponentModel.IContainer container)
+            : this()
         {
             // The container adopts the grid, so disposing the container also disposes this grid.
             container.Add(this);
-
-            InitializeComponent();
         }
 
         protected override void Dispose(bool disposing)

@@ -38,7 +38,7 @@ namespace Branovex.Library.WinForms.Controls
         #endregion
 
         //The text of this control
-        [DefaultValue("HeaderText")]
+        [DefaultValue("Completing Setup...")]
         [Category("Appearance"), Description("The header text.")]
         public string HeaderText
         {
