@@ -230,14 +230,11 @@ namespace Branovex.SonicFileFinder
     #region IDisposable Members
 
     /// <summary>
-    /// Releases the COM reference to the application object.
+    /// Keeps the COM reference to the application object: the caller shares it and releases it
+    /// itself when it disconnects.
     /// </summary>
     public void Dispose()
     {
-      if (m_objApplicationObject != null && System.Runtime.InteropServices.Marshal.IsComObject(m_objApplicationObject))
-      {
-        System.Runtime.InteropServices.Marshal.ReleaseComObject(m_objApplicationObject);
-      }
     } 
     #endregion
   }

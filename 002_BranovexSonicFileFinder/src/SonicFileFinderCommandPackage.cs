@@ -255,10 +255,10 @@ namespace Branovex.SonicFileFinder
         /// <summary>
         /// First it takes the host's configuration, so changes made inside the window are kept. It
         /// compares a clone made before the dialog, then rebuilds the host if the display mode
-        /// changed. Example: ToolWindow switched to Popup with a host present hides the pane and
-        /// builds a popup. Popup switched to ToolWindow, or Popup chosen with no host, builds and
-        /// shows the tool window. The last line always hands the new configuration to whichever
-        /// host is now active.
+        /// changed. Example: ToolWindow switched to Popup hides the pane, if there is a host, and
+        /// builds a popup. Popup switched to ToolWindow disposes the popup, then builds and shows
+        /// the tool window. The last line always hands the new configuration to whichever host is
+        /// now active.
         /// </summary>
         public void ConfigureSonicFileFinder()
         {
@@ -276,19 +276,22 @@ namespace Branovex.SonicFileFinder
             objAddInConfigurationDialog.ShowDialog();
 
             m_objConfigurationManager.CurrentConfiguration = objAddInConfigurationDialog.CurrentConfiguration;
+            objAddInConfigurationDialog.Dispose();
             m_objConfigurationManager.SaveConfiguration();
 
             if (objOldConfiguration.DisplayMode != m_objConfigurationManager.CurrentConfiguration.DisplayMode)
             {
                 if (m_objConfigurationManager.CurrentConfiguration.DisplayMode ==
-                        SonicFileFinderConfigurationTypes.DisplayMode.Popup
-                    && m_dlgSonicFileFinderWindow != null)
+                        SonicFileFinderConfigurationTypes.DisplayMode.Popup)
                 {
-                    DestroyToolWindow();
+                    if (m_dlgSonicFileFinderWindow != null)
+                        DestroyToolWindow();
                     CreateAndInitializePopupWindow();
                 }
                 else
                 {
+                    if (m_dlgSonicFileFinderWindow is FormContainer)
+                        ((FormContainer) m_dlgSonicFileFinderWindow).Dispose();
                     CreateAndInitializeToolWindow();
                     ShowToolWindow();
                 }

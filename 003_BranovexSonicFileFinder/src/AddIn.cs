@@ -748,16 +748,19 @@ namespace Branovex.SonicFileFinder
 
                         if (OldConfiguration.DisplayMode != m_objConfigurationManager.CurrentConfiguration.DisplayMode)
                         {
-                            // Switching to Popup tears down the tool window first. Any other
-                            // change, or a missing window, creates and shows a tool window.
-                            if(m_objConfigurationManager.CurrentConfiguration.DisplayMode == SonicFileFinderConfigurationTypes.DisplayMode.Popup
-                                && m_dlgSonicFileFinderWindow != null)
+                            // Switching to Popup tears down the tool window first, if there is
+                            // one. Any other change disposes the popup, then creates and shows a
+                            // tool window.
+                            if(m_objConfigurationManager.CurrentConfiguration.DisplayMode == SonicFileFinderConfigurationTypes.DisplayMode.Popup)
                             {
-                                DestroyToolWindow();
+                                if (m_dlgSonicFileFinderWindow != null)
+                                    DestroyToolWindow();
                                 CreateAndInitializePopupWindow();
                             }
                             else
                             {
+                                if (m_dlgSonicFileFinderWindow is FormContainer)
+                                    ((FormContainer)m_dlgSonicFileFinderWindow).Dispose();
                                 CreateAndInitializeToolWindow();
                                 ShowToolWindow();
                             }

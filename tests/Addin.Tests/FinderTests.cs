@@ -198,6 +198,10 @@ public class FinderTests
             Assert.Equal("Path (relative to: /src/)", Grid(form).Columns[3].HeaderText);
             Assert.Equal(Paths.Select(p => p.Substring("/src/".Length)).OrderBy(p => p, StringComparer.Ordinal), Listed(form, 3).OrderBy(p => p, StringComparer.Ordinal));
         });
+
+        // sibling folders whose names share a prefix: the common folder is their parent
+        var siblings = new FormContainer { ProjectItems = new ProjectItemDataList { new ProjectItemData("App", "/src/App/A.cs", false), new ProjectItemData("AppTests", "/src/AppTests/B.cs", false) }, Configuration = Defaults() };
+        Show(siblings, () => Assert.Equal(new[] { "Path (relative to: /src/)", "App/A.cs", "AppTests/B.cs" }, new[] { Grid(siblings).Columns[3].HeaderText }.Concat(Listed(siblings, 3).OrderBy(p => p, StringComparer.Ordinal))));
     }
 
     [Fact]

@@ -62,7 +62,7 @@ namespace Branovex.SonicFileFinder.GUI
 
           if (columnsByDataPropertyName.Count() == 0)
           {
-            break;
+            continue;
           }
 
           DataGridViewColumn col = columnsByDataPropertyName.First();

@@ -532,10 +532,10 @@ namespace Branovex.SonicFileFinder.GUI.Dialogs
             // c_nudMaxHistoryEntries
             // 
             this.c_nudMaxHistoryEntries.Increment = new decimal(new int[] {
-            25,
+            1,
             0,
             0,
-            131072});
+            0});
             this.c_nudMaxHistoryEntries.Location = new System.Drawing.Point(161, 40);
             this.c_nudMaxHistoryEntries.Maximum = new decimal(new int[] {
             15,

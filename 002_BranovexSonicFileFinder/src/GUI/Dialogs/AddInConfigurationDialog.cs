@@ -14,6 +14,7 @@ namespace Branovex.SonicFileFinder.GUI.Dialogs
 
         SonicFileFinderConfiguration    m_currentConfiguration;
         bool                            m_bClearSearchHistory;
+        bool                            m_bResetSorting;
 	    
         #endregion Members
 
@@ -39,6 +40,11 @@ namespace Branovex.SonicFileFinder.GUI.Dialogs
             if (m_bClearSearchHistory)
             {
                 m_currentConfiguration.SearchHistory = null;
+            }
+
+            if (m_bResetSorting)
+            {
+                m_currentConfiguration.CurrentSorting = "SearchRelevance DESC, FileName ASC";
             }
 
             c_btnApply.Enabled = false;
@@ -95,14 +101,12 @@ namespace Branovex.SonicFileFinder.GUI.Dialogs
         
         void c_chkHideSortingPriority_CheckedChanged(object sender, EventArgs e)
         {
-            m_currentConfiguration.HideSortPriority = c_chkHideSortingPriority.Checked;
-
             ConfigurationChanged();
         }
 
         void c_btnResetSorting_Click(object sender, EventArgs e)
         {
-            m_currentConfiguration.CurrentSorting = "SearchRelevance DESC, FileName ASC";
+            m_bResetSorting = true;
 
             ConfigurationChanged();
         }

@@ -177,6 +177,8 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 
         private void TagColumnsBasedOnSorting(List<SortInfo> sortInfos)
         {
+            foreach (DataGridViewColumn column in c_grdProjectItemData.Columns)
+                column.Tag = null;
             foreach (SortInfo sortInfo in sortInfos)
             {
                 c_grdProjectItemData.Columns[sortInfo.ColumnName].Tag = sortInfo;
@@ -772,7 +774,9 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                     else
                     {
                         m_objBindingSource.Sort = value;
-                        this.c_sortingDisplay.SetSorting(SortingHelper.BuildSortInfoBasedOnSortString(value, this.c_grdProjectItemData.Columns));
+                        var sortInfos = SortingHelper.BuildSortInfoBasedOnSortString(value, this.c_grdProjectItemData.Columns);
+                        this.c_sortingDisplay.SetSorting(sortInfos);
+                        TagColumnsBasedOnSorting(sortInfos);
                     }
                 }
             }
@@ -1003,7 +1007,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             {
                 if (!string.IsNullOrEmpty(projectItem.FilePath))
                 {
-                    if (!projectItem.FilePath.StartsWith(commonPath, true, null))
+                    if (!projectItem.FilePath.StartsWith(commonPath + Path.DirectorySeparatorChar, true, null))
                     {
                         isCommonPath = false;
                         break;
@@ -1045,6 +1049,10 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 			if (disposing && (components != null))
 			{
 				components.Dispose();
+			}
+			if (disposing && m_objScrollDataGridViewMessageFilter != null)
+			{
+				Application.RemoveMessageFilter(m_objScrollDataGridViewMessageFilter);
 			}
 			base.Dispose(disposing);
 		}
