@@ -124,7 +124,7 @@ namespace Branovex.SonicFileFinder
                 string tools_name = objCultureInfo.TwoLetterISOLanguageName + "Tools";
                 // The resource key is the two-letter language code followed by "Tools". For
                 // example, LocaleID 1031 gives culture de-DE and the key "deTools".
-                strReturnValue = CommandBar.ResourceManager.GetString(tools_name);
+                strReturnValue = CommandBar.ResourceManager.GetString(tools_name) ?? "Tools";
             }
             catch (Exception)
             {
@@ -588,7 +588,8 @@ namespace Branovex.SonicFileFinder
                 {
                     // Settings changed inside the search window are copied back before saving, so
                     // they survive the session.
-                    m_objConfigurationManager.CurrentConfiguration = m_dlgSonicFileFinderWindow.Configuration;
+                    if (m_dlgSonicFileFinderWindow != null)
+                        m_objConfigurationManager.CurrentConfiguration = m_dlgSonicFileFinderWindow.Configuration;
                     m_objConfigurationManager.SaveConfiguration();
 
                     // The menu is removed only on host shutdown or when the user unloads the
@@ -745,6 +746,7 @@ namespace Branovex.SonicFileFinder
                         objConfigurationDialog.SetConfiguration(m_objConfigurationManager.CurrentConfiguration);
                         objConfigurationDialog.ShowDialog();
                         m_objConfigurationManager.CurrentConfiguration = objConfigurationDialog.CurrentConfiguration;
+                        objConfigurationDialog.Dispose();
 
                         if (OldConfiguration.DisplayMode != m_objConfigurationManager.CurrentConfiguration.DisplayMode)
                         {

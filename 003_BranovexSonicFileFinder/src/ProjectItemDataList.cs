@@ -278,7 +278,7 @@ namespace Branovex.SonicFileFinder
 			
 			// Filter all characters that are needed for grouping etc.
 			string[] objSpecialMarkers =
-				new string[]{ ".", "[", "]", "{", "}", "(", ")", "^", "&", "|"};
+				new string[]{ ".", "[", "]", "{", "}", "(", ")", "^", "&", "|", "+", "$"};
 			foreach ( string strMarker in objSpecialMarkers )
 				strRegEx = strRegEx.Replace( strMarker, @"\" + strMarker);
 
@@ -775,7 +775,8 @@ namespace Branovex.SonicFileFinder
 		}
 
 		/// <summary>
-		/// Reset the backstorage to its original state and clear all sorting information.
+		/// Reset the backstorage to its original state and clear all sorting information; a filter
+		/// still applied is applied again, and its buffer kept.
 		/// Removes the sort.
 		/// This is overriden by the IBindingListView sorting.
 		/// </summary>
@@ -791,7 +792,10 @@ namespace Branovex.SonicFileFinder
 			{
 				this.Add( objRef );
 			}
-			m_lstOriginalCollection.Clear();
+			if ( m_bFiltered )
+				this.UpdateFilter();
+			else
+				m_lstOriginalCollection.Clear();
 				
 			m_objSortProperty = null;
 			m_bSorted = false;
@@ -860,10 +864,14 @@ namespace Branovex.SonicFileFinder
 				this.Add( objRef );
 			}
 
+			// A sort keeps the buffer for RemoveSortCore; one made through IBindingListView has
+			// its descriptions and no property.
 			if ( m_bSorted )
-				ApplySortCore( m_objSortProperty, m_eListSortDirection );
-				
-			m_lstOriginalCollection.Clear();
+				ApplySortInternal( m_objSortProperty != null
+					? new SortComparer<ProjectItemData>( m_objSortProperty, m_eListSortDirection )
+					: new SortComparer<ProjectItemData>( m_objSortDescriptions ) );
+			else
+				m_lstOriginalCollection.Clear();
 		}
 		#endregion
 

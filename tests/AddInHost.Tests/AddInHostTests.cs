@@ -6,6 +6,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using Branovex.SonicFileFinder.GUI.Dialogs;
@@ -17,6 +19,15 @@ using DisplayMode = Branovex.SonicFileFinder.SonicFileFinderConfigurationTypes.D
 
 namespace Branovex.SonicFileFinder.AddInHost.Tests
 {
+    /// <summary>A host whose every automation call fails with a COM error other than the general failure.</summary>
+    public class BusyHost : DispatchProxy
+    {
+        protected override object Invoke(MethodInfo targetMethod, object[] args)
+        {
+            throw new COMException("The host is busy.", unchecked((int)0x8001010A));
+        }
+    }
+
     public class AddInHostTests : IDisposable
     {
         static readonly string Start = AddInConstants.CmdStartNameLong, Configure = AddInConstants.CmdConfigureNameLong;
@@ -157,6 +168,20 @@ namespace Branovex.SonicFileFinder.AddInHost.Tests
         }
 
         [Fact]
+        public void AssignHotkey_OffersOnlySkipWhenTheHostFails()
+        {
+            Connect(DisplayMode.Popup);
+            using (AssignHotkeyDialog dlgAssign = new AssignHotkeyDialog { ApplicationObject = DispatchProxy.Create<EnvDTE80.DTE2, BusyHost>() })
+            {
+                Form frmMessage = WhileShown<Form>(() => typeof(AssignHotkeyDialog).GetMethod("c_btnAssign_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(dlgAssign, new object[] { null, EventArgs.Empty }), f => f.Close());
+                Assert.NotSame(dlgAssign, frmMessage);
+                Assert.False(Find<Button>(dlgAssign, "Assign").Enabled);
+                Assert.Null(dlgAssign.Hotkey);
+            }
+        }
+
+        [Fact]
         public void ItemRemoved_RefreshesTheListAboutASecondLater()
         {
             Connect(DisplayMode.ToolWindow);
@@ -180,6 +205,14 @@ namespace Branovex.SonicFileFinder.AddInHost.Tests
             m_objDte.Quit();
             Assert.Equal(DisplayMode.ToolWindow, new ConfigurationManager(m_strConfigurationFile).LoadConfiguration().DisplayMode);
             Assert.Throws<ArgumentException>(() => m_objDte.CommandBars["MenuBar"].Controls["Tools"].Controls[AddInConstants.MenuAddInName]);
+
+            // connected after a command-line start: no search window, the configuration is saved all the same
+            m_objAddIn = new AddIn();
+            Array arrCustom = new object[0];
+            m_objAddIn.OnConnection(StandInProxy.Wrap(m_objDte), Extensibility.ext_ConnectMode.ext_cm_CommandLine, StandInProxy.Wrap(new Stubs.VisualStudio.AddIn()), ref arrCustom);
+            File.Delete(m_strConfigurationFile);
+            m_objAddIn.OnDisconnection(Extensibility.ext_DisconnectMode.ext_dm_UserClosed, ref arrCustom);
+            Assert.True(File.Exists(m_strConfigurationFile));
         }
     }
 }

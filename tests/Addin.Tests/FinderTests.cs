@@ -159,21 +159,25 @@ public class FinderTests
     {
         var configuration = Defaults();
         var form = Popup(configuration);
-        foreach (var search in new[] { "main", "help" })
+        foreach (var search in new[] { "main", "help", "form" })
         {
             Assert.True(Show(form, () => { Type(form, search); Key(form, Keys.Enter); }));
             Assert.False(form.IsDisposed);
         }
-        Assert.Equal(2, configuration.SearchHistory.Count);
+        Assert.Equal(3, configuration.SearchHistory.Count);
 
         Show(form, () =>
         {
             Key(form, Keys.Control | Keys.Shift | Keys.Down);     // opens the history, newest first
-            Assert.Equal(new[] { "help", "main" }, Grid(form, "c_grdHistoryEntries").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+            Assert.Equal(new[] { "form", "help", "main" }, Grid(form, "c_grdHistoryEntries").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
             Type(form, "x");
             Key(form, Keys.Control | Keys.Shift | Keys.Down);     // chooses the newest again
-            Assert.Equal("help", Find<TextBox>(form, "c_txtSearchInput").Text);
+            Assert.Equal("form", Find<TextBox>(form, "c_txtSearchInput").Text);
+            Type(form, "help");
+            Key(form, Keys.Control | Keys.Shift | Keys.Down);     // the entry below the one typed
+            Assert.Equal("main", Find<TextBox>(form, "c_txtSearchInput").Text);
         });
+        new SearchHistory().AddEntry("main", "");               // before a list is bound
     }
 
     [Fact]
@@ -308,5 +312,32 @@ public class FinderTests
         Assert.Equal(6, list.Count(i => i.SearchRelevance == 100));
         view.Filter = "ShortenedFilePath='$$NOT$$form'";
         Assert.Equal(new[] { "HelpRequestBox.cs", "MainWindow.xaml", "ProjectHelper.cs" }, list.Select(i => i.FileName));
+        view.RemoveFilter();
+        list.Add(new ProjectItemData("Lib", "/src/Lib/c++.h", false) { ShortenedFilePath = "Lib/c++.h" });
+        view.Filter = "ShortenedFilePath='c++$$NOT$$'";
+        Assert.Equal("c++.h", Assert.Single(list).FileName);
+    }
+
+    [Fact]
+    public void SortAndFilterComeOffInEitherOrder()
+    {
+        var list = Items();
+        IBindingListView view = list;
+        var byName = new ListSortDescriptionCollection(new[] { new ListSortDescription(TypeDescriptor.GetProperties(typeof(ProjectItemData))["FileName"], ListSortDirection.Descending) });
+        var names = Paths.Select(Path.GetFileName).ToArray();
+
+        view.ApplySort(byName);
+        view.Filter = "ShortenedFilePath='main$$NOT$$'";
+        view.RemoveFilter();
+        Assert.Equal(names.OrderByDescending(n => n, StringComparer.CurrentCulture), list.Select(i => i.FileName));
+        view.RemoveSort();
+        Assert.Equal(names, list.Select(i => i.FileName));
+
+        view.Filter = "ShortenedFilePath='main$$NOT$$'";
+        view.ApplySort(byName);
+        view.RemoveSort();
+        Assert.Equal(new[] { "MainForm.cs", "MainForm.Designer.cs", "MainWindow.xaml" }, list.Select(i => i.FileName));
+        view.RemoveFilter();
+        Assert.Equal(names, list.Select(i => i.FileName));
     }
 }

@@ -67,8 +67,7 @@ namespace Branovex.SonicFileFinder.GUI.Dialogs
     /// <returns>
     /// true if the hotkey has been successfully set;
     /// false if the hotkey could not be set automatically and the user had
-    /// to set it manually. If an error happened "ShowUnexpectedError" is displayed
-    /// and the exception will be thrown.
+    /// to set it manually, or if an error happened and "ShowUnexpectedError" is displayed.
     /// </returns>
     private bool AssignHotkey()
     {
@@ -131,9 +130,9 @@ namespace Branovex.SonicFileFinder.GUI.Dialogs
         }
         else
         {
-          // Other COM errors are wrapped and rethrown to the caller rather than shown here.
-          COMException ex = new COMException( exp.Message, exp );
-          throw ex;
+          // Other COM errors show the error page, as any other failure does.
+          ShowUnexpectedError( exp );
+          return false;
         }
       }
       catch ( Exception exp )

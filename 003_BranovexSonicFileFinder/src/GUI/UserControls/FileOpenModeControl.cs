@@ -150,12 +150,12 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 
         #region callbacks
         /// <summary>
-        /// Wired to both buttons, it reads which button is checked instead of using the sender; if
-        /// neither is checked, the stored mode is kept but the event is still raised.
+        /// Wired to both buttons, it acts only for the button that became checked, so one change
+        /// raises the event once; it then reads which button is checked.
         /// </summary>
         void CheckedChanged(object sender, EventArgs e)
         {
-            if (!m_bUpdating)
+            if (!m_bUpdating && ((RadioButton)sender).Checked)
             {
                 if (c_rbnDesignerView.Checked)
                     m_FileOpenMode = SonicFileFinderConfigurationTypes.FileOpenMode.Designer;

@@ -90,6 +90,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             AboutBox
                 objAboutBox = new AboutBox();
             objAboutBox.ShowDialog();
+            objAboutBox.Dispose();
         }
 
 

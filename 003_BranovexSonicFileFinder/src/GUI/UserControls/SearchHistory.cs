@@ -57,9 +57,9 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 		internal int GetHistoryListHeight()
 		{
 			int result = 0;
-			// An empty list returns 0 and never touches Rows[0], which would throw when there are
-			// no rows.
-			if (m_lstSearchHistoryItems.Count > 0)
+			// An empty grid returns 0 and never touches Rows[0], which would throw when there are
+			// no rows (also while the list is not yet bound to the grid).
+			if (c_grdHistoryEntries.Rows.Count > 0)
 			{
 				int listItemHeight = c_grdHistoryEntries.Rows[0].Height;
 				// This shows at most MaxNumberOfDisplayedHistoryEntries rows, or every row when
@@ -129,10 +129,10 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 		/// <param name="excludedTerms">the excluded terms of the history item</param>
 		public void FocusHistoryEntry(string includedTerms, string excludedTerms)
 		{
-			// This flag stays false while CurrentCell moves, so the SelectionChanged handler
-			// clears the selection instead of raising SelectionChanged. The call marks the row as
-			// current without telling the caller. Afterwards the flag is as it was, so a selection that
-			// data binding makes later (the re-sort after AddEntry) is not taken for the user's.
+			// The SelectionChanged handler is detached while CurrentCell moves, so the row is
+			// selected without SelectionChanged being raised: the caller is not told. Afterwards the
+			// flag is as it was, so a selection that data binding makes later (the re-sort after
+			// AddEntry) is not taken for the user's.
 			bool allowSelectionEvents = m_allowSelectionEvents;
 			m_allowSelectionEvents = false; // deactivate events temporarily to avoid that the user control is reset unintentionally.
 			if (SearchEntryExists(includedTerms, excludedTerms))
@@ -145,7 +145,11 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 					// check then skips that row.
 					SearchHistoryEntry item = row.DataBoundItem as SearchHistoryEntry; // will return null if another type of row is returned.
 					if (item != null && item.IncludedTerms == includedTerms && item.ExcludedTerms == excludedTerms)
+					{
+						c_grdHistoryEntries.SelectionChanged -= new System.EventHandler(this.grdHistoryEntries_SelectionChanged);
 						c_grdHistoryEntries.CurrentCell = row.Cells[0];
+						c_grdHistoryEntries.SelectionChanged += new System.EventHandler(this.grdHistoryEntries_SelectionChanged);
+					}
 				}
 			}
 			else
