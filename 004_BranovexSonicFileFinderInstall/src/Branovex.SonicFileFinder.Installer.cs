@@ -171,14 +171,14 @@ namespace Branovex.SonicFileFinder.Install
             XmlSerializer ser = new XmlSerializer(typeof(AddInInstallInfo));
 			if ( System.IO.File.Exists(CommonInstallInfoLocation) )
 			{
-				using ( FileStream readafs = new FileStream(CommonInstallInfoLocation, FileMode.Open) )
+				using ( FileStream readafs = new FileStream(CommonInstallInfoLocation, FileMode.Open, FileAccess.Read) )
 				{
 					return (AddInInstallInfo)ser.Deserialize(readafs);
 				}
 			}
 			else if ( System.IO.File.Exists(UserInstallInfoLocation) )
 			{
-				using ( FileStream readafs = new FileStream(UserInstallInfoLocation, FileMode.Open) )
+				using ( FileStream readafs = new FileStream(UserInstallInfoLocation, FileMode.Open, FileAccess.Read) )
 				{
 					return (AddInInstallInfo)ser.Deserialize(readafs);
 				}

@@ -82,6 +82,10 @@ namespace Branovex.SonicFileFinder.Install.Tests
 
 			AddInInstallInfo info = AddInInstallInfo.Load();
 			Assert.True(info.ForAllUsers && info.UserSetupComplete);
+
+			// Load only reads: it opens the file while another reader holds it, as it would a read-only one
+			using (File.OpenRead(AddInInstallInfo.CommonInstallInfoLocation))
+				Assert.True(AddInInstallInfo.Load().UserSetupComplete);
 		}
 
 		[Fact]
