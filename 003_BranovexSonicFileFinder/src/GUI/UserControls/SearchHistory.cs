@@ -116,8 +116,8 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 			set
 			{
 				c_clmIncludedTerms.Width = value;
-				// The auto-size mode is set to None so the width just assigned stays as set.
-				// ConfigureDataGridView sets the mode back to Fill.
+				// The auto-size mode is set to None so the width just assigned stays as set;
+				// ConfigureDataGridView keeps it.
 				c_clmIncludedTerms.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
 			}
 		}
@@ -270,7 +270,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 		}
 
 		/// <summary>
-		/// This method resets the column auto-size modes and raises HeightChanged with the current
+		/// This method sets the column auto-size modes and raises HeightChanged with the current
 		/// required height. It runs on construction, when entries are added, when the list is
 		/// replaced, and when the maximum changes.
 		/// </summary>
@@ -279,9 +279,10 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 			c_grdHistoryEntries.AutoGenerateColumns = false; // we are specifying the column layout ourselves
 			c_clmExcludedTerms.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 			c_clmSpacer.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-			// This resets the Included column to Fill, which undoes a fixed width set through
-			// InclusionColumnWidth.
-			c_clmIncludedTerms.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+			// The Included column fills the grid until InclusionColumnWidth sets its width (mode
+			// None), which is kept.
+			if (c_clmIncludedTerms.AutoSizeMode != DataGridViewAutoSizeColumnMode.None)
+				c_clmIncludedTerms.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 			int requiredHeight = GetHistoryListHeight();
 			OnHeightChanged(new HeightChangedEventArgs(requiredHeight));
 		}
