@@ -866,10 +866,10 @@ namespace Branovex.SonicFileFinder
 
 			// A sort keeps the buffer for RemoveSortCore; one made through IBindingListView has
 			// its descriptions and no property.
-			if ( m_bSorted )
-				ApplySortInternal( m_objSortProperty != null
-					? new SortComparer<ProjectItemData>( m_objSortProperty, m_eListSortDirection )
-					: new SortComparer<ProjectItemData>( m_objSortDescriptions ) );
+			if ( m_bSorted && m_objSortProperty != null )
+				ApplySortCore( m_objSortProperty, m_eListSortDirection );
+			else if ( m_bSorted )
+				( (IBindingListView)this ).ApplySort( m_objSortDescriptions );
 			else
 				m_lstOriginalCollection.Clear();
 		}

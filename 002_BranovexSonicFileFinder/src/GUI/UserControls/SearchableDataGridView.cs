@@ -767,17 +767,8 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                 m_currentSorting = value;
                 if (this.m_objBindingSource != null)
                 {
-                    if (string.IsNullOrEmpty(value))
-                    {
-                        SetSorting();
-                    }
-                    else
-                    {
-                        m_objBindingSource.Sort = value;
-                        var sortInfos = SortingHelper.BuildSortInfoBasedOnSortString(value, this.c_grdProjectItemData.Columns);
-                        this.c_sortingDisplay.SetSorting(sortInfos);
-                        TagColumnsBasedOnSorting(sortInfos);
-                    }
+                    // sorts by the value, or by the default when it is empty, and tags the columns
+                    SetSorting();
                 }
             }
         }
