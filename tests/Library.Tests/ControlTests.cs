@@ -11,7 +11,7 @@ using Xunit;
 namespace Branovex.Library.Tests
 {
     /// <summary>
-    /// The WinForms controls of 001, shown on a form as the finder and its dialogs show them.
+    /// The library's WinForms controls, shown on a form as the finder and its dialogs show them.
     /// </summary>
     public class ControlTests
     {
