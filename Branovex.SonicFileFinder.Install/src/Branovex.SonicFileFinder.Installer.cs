@@ -171,16 +171,16 @@ namespace Branovex.SonicFileFinder.Install
             XmlSerializer ser = new XmlSerializer(typeof(AddInInstallInfo));
 			if ( System.IO.File.Exists(CommonInstallInfoLocation) )
 			{
-				using ( FileStream readafs = new FileStream(CommonInstallInfoLocation, FileMode.Open, FileAccess.Read) )
+				using ( FileStream objStream = new FileStream(CommonInstallInfoLocation, FileMode.Open, FileAccess.Read) )
 				{
-					return (AddInInstallInfo)ser.Deserialize(readafs);
+					return (AddInInstallInfo)ser.Deserialize(objStream);
 				}
 			}
 			else if ( System.IO.File.Exists(UserInstallInfoLocation) )
 			{
-				using ( FileStream readafs = new FileStream(UserInstallInfoLocation, FileMode.Open, FileAccess.Read) )
+				using ( FileStream objStream = new FileStream(UserInstallInfoLocation, FileMode.Open, FileAccess.Read) )
 				{
-					return (AddInInstallInfo)ser.Deserialize(readafs);
+					return (AddInInstallInfo)ser.Deserialize(objStream);
 				}
 			}
 			else
