@@ -14,6 +14,8 @@ namespace Branovex.Library.WinForms.Controls
     public class DataGridViewWithKeystrokes : System.Windows.Forms.DataGridView
     {
         private System.ComponentModel.Container components = null;
+        private const int WM_KEYDOWN = 0x100;
+        private const int WM_SYSKEYDOWN = 0x104;
 
         public DataGridViewWithKeystrokes()
         {
@@ -52,7 +54,7 @@ namespace Branovex.Library.WinForms.Controls
 			bool handled = false;
 			// Only these two message ids raise the event; every other message goes straight to the
 			// base handling.
-			if(msg.Msg == 0x100 || msg.Msg == 0x104)
+			if(msg.Msg == WM_KEYDOWN || msg.Msg == WM_SYSKEYDOWN)
 			{
 				// keyData holds the key code combined with modifier flags; for example, Ctrl+C
 				// arrives as Keys.Control | Keys.C.
