@@ -52,8 +52,8 @@ namespace Branovex.SonicFileFinder
          m_objCurrentConfiguration.DisplayMode = SonicFileFinderConfigurationTypes.DisplayMode.Popup;
          m_objCurrentConfiguration.FileOpenMode = SonicFileFinderConfigurationTypes.FileOpenMode.Designer;
          m_objCurrentConfiguration.CommandLineType = Branovex.Library.IO.CommandLineType.None;
-         m_objCurrentConfiguration.FontSize = 8.25f;
-         m_objCurrentConfiguration.MaxNumberOfDisplayedHistoryEntries = 4;
+         m_objCurrentConfiguration.FontSize = SonicFileFinderConfiguration.DefaultFontSize;
+         m_objCurrentConfiguration.MaxNumberOfDisplayedHistoryEntries = SonicFileFinderConfiguration.DefaultNumberOfDisplayedHistoryEntries;
       }
 
       /// <summary>
@@ -121,9 +121,9 @@ namespace Branovex.SonicFileFinder
 
          //Backwards compatibility
          if (m_objCurrentConfiguration.FontSize == 0)
-            m_objCurrentConfiguration.FontSize = 8.25f;
+            m_objCurrentConfiguration.FontSize = SonicFileFinderConfiguration.DefaultFontSize;
          if (m_objCurrentConfiguration.MaxNumberOfDisplayedHistoryEntries == 0)
-            m_objCurrentConfiguration.MaxNumberOfDisplayedHistoryEntries = 4;
+            m_objCurrentConfiguration.MaxNumberOfDisplayedHistoryEntries = SonicFileFinderConfiguration.DefaultNumberOfDisplayedHistoryEntries;
 
          return m_objCurrentConfiguration;
       }

@@ -219,7 +219,7 @@ namespace Branovex.SonicFileFinder.GUI.Dialogs
 
         void c_btnDefaultFontSize_Click(object sender, EventArgs e)
         {
-            c_nudFontSize.Value = Convert.ToDecimal(8.25f);
+            c_nudFontSize.Value = Convert.ToDecimal(SonicFileFinderConfiguration.DefaultFontSize);
         }
 
         #endregion Event Handlers
