@@ -248,7 +248,7 @@ namespace Branovex.SonicFileFinder.GUI.Dialogs
                 c_grpCommandLineType.Enabled = false;
             }
 
-            ConnectToHelp("SonicFileFinder.chm", @"htm\Dialogs\configurationDialog.htm", false);
+            ConnectToHelp(HelpFile.Name, HelpFile.Keywords.ConfigurationDialog, false);
         }
 
 		/// <summary>
