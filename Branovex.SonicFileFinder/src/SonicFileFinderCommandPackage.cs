@@ -167,7 +167,6 @@ namespace Branovex.SonicFileFinder
                                                             ApplicationObject = m_objApplicationObject
                                                         };
             objAssignHotkeyDialog.ShowDialog();
-            string strHotkey = objAssignHotkeyDialog.Hotkey;
 
             ChooseDisplayModeDialog objChooseDisplayModeDialog = new ChooseDisplayModeDialog();
             objChooseDisplayModeDialog.ShowDialog();
