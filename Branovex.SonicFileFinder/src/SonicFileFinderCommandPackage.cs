@@ -403,7 +403,7 @@ namespace Branovex.SonicFileFinder
         /// </summary>
         [SuppressMessage("Microsoft.Usage", "CA1801:ReviewUnusedParameters", MessageId = "ItemParent", Justification = "Part of delegate")]
         [SuppressMessage("Microsoft.Usage", "CA1801:ReviewUnusedParameters", MessageId = "Item", Justification = "Part of delegate")]
-        private void HandleVsProjectItemRemoved(object Item, object ItemParent)
+        private void HandleVcProjectItemRemoved(object Item, object ItemParent)
         {
             DelayRefreshProjectItems();
         }
@@ -411,7 +411,7 @@ namespace Branovex.SonicFileFinder
         [SuppressMessage("Microsoft.Usage", "CA1801:ReviewUnusedParameters", MessageId = "OldParent", Justification = "Part of delegate")]
         [SuppressMessage("Microsoft.Usage", "CA1801:ReviewUnusedParameters", MessageId = "NewParent", Justification = "Part of delegate")]
         [SuppressMessage("Microsoft.Usage", "CA1801:ReviewUnusedParameters", MessageId = "Item", Justification = "Part of delegate")]
-        private void HandleVsProjectItemMoved(object Item, object NewParent, object OldParent)
+        private void HandleVcProjectItemMoved(object Item, object NewParent, object OldParent)
         {
             DelayRefreshProjectItems();
         }
