@@ -96,9 +96,9 @@ namespace Branovex.SonicFileFinder
             {
                 m_objVcProjectEngineEvents = (Microsoft.VisualStudio.VCProjectEngine.VCProjectEngineEvents)m_objApplicationObject.Events.GetObject("VCProjectEngineEventsObject");
                 m_objVcProjectEngineEvents.ItemAdded += HandleVcProjectItemAdded;
-                m_objVcProjectEngineEvents.ItemRemoved += HandleVsProjectItemRemoved;
+                m_objVcProjectEngineEvents.ItemRemoved += HandleVcProjectItemRemoved;
                 m_objVcProjectEngineEvents.ItemRenamed += HandleVcProjectItemRenamed;
-                m_objVcProjectEngineEvents.ItemMoved += HandleVsProjectItemMoved;
+                m_objVcProjectEngineEvents.ItemMoved += HandleVcProjectItemMoved;
             }
             catch (Exception)
             {

@@ -420,12 +420,12 @@ namespace Branovex.SonicFileFinder
             }
         }
 
-        private void HandleVsProjectItemRemoved(object Item, object ItemParent)
+        private void HandleVcProjectItemRemoved(object Item, object ItemParent)
         {
             DelayRefreshProjectItems();
         }
 
-        private void HandleVsProjectItemMoved(object Item, object NewParent, object OldParent)
+        private void HandleVcProjectItemMoved(object Item, object NewParent, object OldParent)
         {
             DelayRefreshProjectItems();
         }
