@@ -121,10 +121,10 @@ namespace Branovex.SonicFileFinder
             try
             {
                 CultureInfo objCultureInfo = new CultureInfo(m_objApplicationObject.LocaleID);
-                string tools_name = objCultureInfo.TwoLetterISOLanguageName + "Tools";
+                string strToolsKey = objCultureInfo.TwoLetterISOLanguageName + "Tools";
                 // The resource key is the two-letter language code followed by "Tools". For
                 // example, LocaleID 1031 gives culture de-DE and the key "deTools".
-                strReturnValue = CommandBar.ResourceManager.GetString(tools_name) ?? "Tools";
+                strReturnValue = CommandBar.ResourceManager.GetString(strToolsKey) ?? "Tools";
             }
             catch (Exception)
             {
