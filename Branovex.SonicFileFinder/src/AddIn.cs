@@ -51,8 +51,8 @@ namespace Branovex.SonicFileFinder
                 //
                 // Add the commands to configure and to start the AddIn
                 //
-                objCommands.AddNamedCommand2(m_objAddInInstance, AddInConstants.CmdConfigureNameShort, AddInConstants.CmdConfigureText, AddInConstants.CmdConfigureDescription, true, (object)162, ref arrContextGUIDS, (int)vsCommandStatus.vsCommandStatusSupported + (int)vsCommandStatus.vsCommandStatusEnabled, (int)vsCommandStyle.vsCommandStylePictAndText, vsCommandControlType.vsCommandControlTypeButton);
-                objCommands.AddNamedCommand2(m_objAddInInstance, AddInConstants.CmdStartNameShort, AddInConstants.CmdStartText, AddInConstants.CmdStartDescription, true, (object)172, ref arrContextGUIDS, (int)vsCommandStatus.vsCommandStatusSupported + (int)vsCommandStatus.vsCommandStatusEnabled, (int)vsCommandStyle.vsCommandStylePictAndText, vsCommandControlType.vsCommandControlTypeButton);
+                objCommands.AddNamedCommand2(m_objAddInInstance, AddInConstants.CmdConfigureNameShort, AddInConstants.CmdConfigureText, AddInConstants.CmdConfigureDescription, true, 162, ref arrContextGUIDS, (int)vsCommandStatus.vsCommandStatusSupported + (int)vsCommandStatus.vsCommandStatusEnabled, (int)vsCommandStyle.vsCommandStylePictAndText, vsCommandControlType.vsCommandControlTypeButton);
+                objCommands.AddNamedCommand2(m_objAddInInstance, AddInConstants.CmdStartNameShort, AddInConstants.CmdStartText, AddInConstants.CmdStartDescription, true, 172, ref arrContextGUIDS, (int)vsCommandStatus.vsCommandStatusSupported + (int)vsCommandStatus.vsCommandStatusEnabled, (int)vsCommandStyle.vsCommandStylePictAndText, vsCommandControlType.vsCommandControlTypeButton);
             }
             catch (Exception e)
             {
