@@ -741,14 +741,14 @@ namespace Branovex.SonicFileFinder
 
                         // A clone is kept because the dialog may return a new configuration, and
                         // only the display mode is compared.
-                        SonicFileFinderConfiguration OldConfiguration = m_objConfigurationManager.CurrentConfiguration.Clone();
+                        SonicFileFinderConfiguration objOldConfiguration = m_objConfigurationManager.CurrentConfiguration.Clone();
                         AddInConfigurationDialog objConfigurationDialog = new AddInConfigurationDialog();
                         objConfigurationDialog.SetConfiguration(m_objConfigurationManager.CurrentConfiguration);
                         objConfigurationDialog.ShowDialog();
                         m_objConfigurationManager.CurrentConfiguration = objConfigurationDialog.CurrentConfiguration;
                         objConfigurationDialog.Dispose();
 
-                        if (OldConfiguration.DisplayMode != m_objConfigurationManager.CurrentConfiguration.DisplayMode)
+                        if (objOldConfiguration.DisplayMode != m_objConfigurationManager.CurrentConfiguration.DisplayMode)
                         {
                             // Switching to Popup tears down the tool window first, if there is
                             // one. Any other change disposes the popup, then creates and shows a
