@@ -43,11 +43,11 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             }
         }
 
-        bool b_OpenInCodeView;
+        bool m_bOpenInCodeView;
         public bool OpenInCodeView
         {
-            get { return b_OpenInCodeView; }
-            set { b_OpenInCodeView = value; }
+            get { return m_bOpenInCodeView; }
+            set { m_bOpenInCodeView = value; }
         }
 
         /// <summary>
