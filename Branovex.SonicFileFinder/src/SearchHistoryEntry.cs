@@ -22,7 +22,7 @@ namespace Branovex.SonicFileFinder
     {
         private string m_strIncludedTerms;
         private string m_strExcludedTerms;
-        private int m_stDistFromLatest;
+        private int m_intIndex;
 
         /// <summary>
         /// Gets or sets the included terms.
@@ -75,8 +75,8 @@ namespace Branovex.SonicFileFinder
         /// <value>The index.</value>
         public int Index
         {
-            get { return m_stDistFromLatest; }
-            set { m_stDistFromLatest = value; }
+            get { return m_intIndex; }
+            set { m_intIndex = value; }
         }
 
         /// <summary>
