@@ -105,7 +105,7 @@ namespace Branovex.SonicFileFinder
 					// Update link count of the already existing item
 					foreach ( ProjectItemData objItem2 in this )
 					{
-						if ( (object)objItem2 == (object)objItem )
+						if ( objItem2 == objItem )
 							objItem2.LinkCount += 1;
 					}
 				}
