@@ -304,8 +304,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 					// Make sure the grid doesn't remain scrolled up but is properly scrolled to the last entry.
 					if (c_grdHistoryEntries.Height > 0)
 						c_grdHistoryEntries.FirstDisplayedScrollingRowIndex = c_grdHistoryEntries.SelectedRows[0].Index;
-					SelectedHistoryItemEventArgs e2 = new SelectedHistoryItemEventArgs(selectedEntry);
-					OnSelectionChanged(e2);
+					OnSelectionChanged(new SelectedHistoryItemEventArgs(selectedEntry));
 				}
 				else
 				{
