@@ -51,8 +51,8 @@ namespace Branovex.SonicFileFinder
                 //
                 // Add the commands to configure and to start the AddIn
                 //
-                objCommands.AddNamedCommand2(m_objAddInInstance, AddInConstants.CmdConfigureNameShort, AddInConstants.CmdConfigureText, AddInConstants.CmdConfigureDescription, true, (object)162, ref arrContextGUIDS, (int)vsCommandStatus.vsCommandStatusSupported + (int)vsCommandStatus.vsCommandStatusEnabled, (int)vsCommandStyle.vsCommandStylePictAndText, vsCommandControlType.vsCommandControlTypeButton);
-                objCommands.AddNamedCommand2(m_objAddInInstance, AddInConstants.CmdStartNameShort, AddInConstants.CmdStartText, AddInConstants.CmdStartDescription, true, (object)172, ref arrContextGUIDS, (int)vsCommandStatus.vsCommandStatusSupported + (int)vsCommandStatus.vsCommandStatusEnabled, (int)vsCommandStyle.vsCommandStylePictAndText, vsCommandControlType.vsCommandControlTypeButton);
+                objCommands.AddNamedCommand2(m_objAddInInstance, AddInConstants.CmdConfigureNameShort, AddInConstants.CmdConfigureText, AddInConstants.CmdConfigureDescription, true, 162, ref arrContextGUIDS, (int)vsCommandStatus.vsCommandStatusSupported + (int)vsCommandStatus.vsCommandStatusEnabled, (int)vsCommandStyle.vsCommandStylePictAndText, vsCommandControlType.vsCommandControlTypeButton);
+                objCommands.AddNamedCommand2(m_objAddInInstance, AddInConstants.CmdStartNameShort, AddInConstants.CmdStartText, AddInConstants.CmdStartDescription, true, 172, ref arrContextGUIDS, (int)vsCommandStatus.vsCommandStatusSupported + (int)vsCommandStatus.vsCommandStatusEnabled, (int)vsCommandStyle.vsCommandStylePictAndText, vsCommandControlType.vsCommandControlTypeButton);
             }
             catch (Exception e)
             {
@@ -121,10 +121,10 @@ namespace Branovex.SonicFileFinder
             try
             {
                 CultureInfo objCultureInfo = new CultureInfo(m_objApplicationObject.LocaleID);
-                string tools_name = objCultureInfo.TwoLetterISOLanguageName + "Tools";
+                string strToolsKey = objCultureInfo.TwoLetterISOLanguageName + "Tools";
                 // The resource key is the two-letter language code followed by "Tools". For
                 // example, LocaleID 1031 gives culture de-DE and the key "deTools".
-                strReturnValue = CommandBar.ResourceManager.GetString(tools_name) ?? "Tools";
+                strReturnValue = CommandBar.ResourceManager.GetString(strToolsKey) ?? "Tools";
             }
             catch (Exception)
             {
@@ -420,12 +420,12 @@ namespace Branovex.SonicFileFinder
             }
         }
 
-        private void HandleVsProjectItemRemoved(object Item, object ItemParent)
+        private void HandleVcProjectItemRemoved(object Item, object ItemParent)
         {
             DelayRefreshProjectItems();
         }
 
-        private void HandleVsProjectItemMoved(object Item, object NewParent, object OldParent)
+        private void HandleVcProjectItemMoved(object Item, object NewParent, object OldParent)
         {
             DelayRefreshProjectItems();
         }
@@ -741,14 +741,14 @@ namespace Branovex.SonicFileFinder
 
                         // A clone is kept because the dialog may return a new configuration, and
                         // only the display mode is compared.
-                        SonicFileFinderConfiguration OldConfiguration = m_objConfigurationManager.CurrentConfiguration.Clone();
+                        SonicFileFinderConfiguration objOldConfiguration = m_objConfigurationManager.CurrentConfiguration.Clone();
                         AddInConfigurationDialog objConfigurationDialog = new AddInConfigurationDialog();
                         objConfigurationDialog.SetConfiguration(m_objConfigurationManager.CurrentConfiguration);
                         objConfigurationDialog.ShowDialog();
                         m_objConfigurationManager.CurrentConfiguration = objConfigurationDialog.CurrentConfiguration;
                         objConfigurationDialog.Dispose();
 
-                        if (OldConfiguration.DisplayMode != m_objConfigurationManager.CurrentConfiguration.DisplayMode)
+                        if (objOldConfiguration.DisplayMode != m_objConfigurationManager.CurrentConfiguration.DisplayMode)
                         {
                             // Switching to Popup tears down the tool window first, if there is
                             // one. Any other change disposes the popup, then creates and shows a
