@@ -919,7 +919,7 @@ namespace Branovex.SonicFileFinder
 		{
 			get
 			{
-				return CheckReadOnly();
+				return CheckEditable();
 			}
 		}
 
@@ -933,15 +933,15 @@ namespace Branovex.SonicFileFinder
 		{
 			get
 			{
-				return CheckReadOnly();
+				return CheckEditable();
 			}
 		}
 
 		/// <summary>
-		/// Checks for read only state.
+		/// Checks whether the list may be edited.
 		/// </summary>
-		/// <returns>True, if read only. False if we are unsorted.</returns>
-		private bool CheckReadOnly()
+		/// <returns>True, if we are unsorted. False if sorted (read only).</returns>
+		private bool CheckEditable()
 		{
 			// This makes the BindingList readonly after it is sorted
 			// because the original BindingList does not support sorting either.
