@@ -207,19 +207,19 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                 bool doExpand = false;
 
                 ProjectItem ip = i.Object as ProjectItem;
-                if (ip != null && ip.Kind == "{66A26722-8FB5-11D2-AA7E-00C04F688DDE}")
+                if (ip != null && ip.Kind == EnvDTE.Constants.vsProjectItemKindSolutionItems)
                 {
                     doExpand = true;
                 }
 
                 ProjectItems ips = i.Object as ProjectItems;
-                if (ips != null && ips.Kind == "{66A26721-8FB5-11D2-AA7E-00C04F688DDE}")
+                if (ips != null && ips.Kind == EnvDTE.Constants.vsProjectItemsKindSolutionItems)
                 {
                     doExpand = true;
                 }
 
                 Project pp = i.Object as Project;
-                if (pp != null && pp.Kind == "{66A26720-8FB5-11D2-AA7E-00C04F688DDE}")
+                if (pp != null && pp.Kind == EnvDTE.Constants.vsProjectKindSolutionItems)
                 {
                     doExpand = true;
                 }
