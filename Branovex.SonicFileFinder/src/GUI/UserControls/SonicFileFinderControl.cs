@@ -169,7 +169,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                     {
                         return;
                     }
-                    UIHierarchyItem item = FindHierarchyItem2(colItems.Item(1).UIHierarchyItems, projectItem);
+                    UIHierarchyItem item = FindHierarchyItemOrParentItem(colItems.Item(1).UIHierarchyItems, projectItem);
                     if (item != null)
                     {
                         // Switch Solution Explorer into Track Activity mode, which makes it connected with the active document in the VS main window
@@ -264,17 +264,17 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             return null;
         }
 
-        private EnvDTE.UIHierarchyItem FindHierarchyItem2(EnvDTE.UIHierarchyItems items, object item)
+        private EnvDTE.UIHierarchyItem FindHierarchyItemOrParentItem(EnvDTE.UIHierarchyItems items, object item)
         {
-            UIHierarchyItem cc = FindHierarchyItem(items, item);
+            UIHierarchyItem foundItem = FindHierarchyItem(items, item);
             // A nested project may appear in the tree only as its parent project item, so that
             // item is searched when the project itself is not found.
-            if ((cc == null) && (item is Project) && (((Project)item).ParentProjectItem != null))
+            if ((foundItem == null) && (item is Project) && (((Project)item).ParentProjectItem != null))
             {
-                cc = FindHierarchyItem(items, ((Project)item).ParentProjectItem);
+                foundItem = FindHierarchyItem(items, ((Project)item).ParentProjectItem);
             }
 
-            return cc;
+            return foundItem;
         }
 
         /// <summary>
