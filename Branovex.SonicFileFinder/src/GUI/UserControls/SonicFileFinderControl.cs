@@ -303,7 +303,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                 }
 
                 object objItem = itemsStack.Pop();
-                // selitem is cleared on every level, so the result is null if any step of the path
+                // foundItem is cleared on every level, so the result is null if any step of the path
                 // is missing from the tree.
                 foundItem = null;
                 foreach (UIHierarchyItem uitem in items)
