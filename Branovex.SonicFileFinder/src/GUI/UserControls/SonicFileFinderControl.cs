@@ -620,7 +620,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                     // The new size is written back to the configuration so it is restored the next
                     // time ConfigureSonicFileFinder runs; each key press changes the size by 0.25
                     // pt, for example 8.25 to 8.5.
-                    m_configuration.FontSize = m_configuration.FontSize = this.Font.Size;
+                    m_configuration.FontSize = this.Font.Size;
 
                 }
                 // DECREASE FONTSIZE
@@ -632,7 +632,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                         // The size is only reduced while it is above 8.25, so 8.5 can step down to
                         // 8.25 but never below it.
                         this.Font = new Font(this.Font.FontFamily, this.Font.Size - 0.25f);
-                        m_configuration.FontSize = m_configuration.FontSize = this.Font.Size;
+                        m_configuration.FontSize = this.Font.Size;
                     }
                 }
                 // All other keyboard shortcuts are passed to SearchableDataGridView
