@@ -627,7 +627,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                 else if (keyData == (Keys.Back | Keys.Space | Keys.Shift | Keys.Control | Keys.Alt))
                 {
                     // decrease font size, minimum size: 8.25 pt
-                    if (this.Font.Size > 8.25f)
+                    if (this.Font.Size > SonicFileFinderConfiguration.DefaultFontSize)
                     {
                         // The size is only reduced while it is above 8.25, so 8.5 can step down to
                         // 8.25 but never below it.
