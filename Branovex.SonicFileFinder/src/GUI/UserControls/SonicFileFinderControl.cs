@@ -344,7 +344,6 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             }
             else if (item is Solution)
             {
-                Solution sol = (Solution)item;
             }
             else
             {
