@@ -474,7 +474,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
         #endregion
 
 
-        private void c_readOnlyToolStripMenuItem_Click(object sender, EventArgs e)
+        private void c_mniFileProperties_Click(object sender, EventArgs e)
         {
             this.ShowFileProperties();
         }
@@ -1396,7 +1396,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             this.c_mniFileProperties.Name = "c_mniFileProperties";
             this.c_mniFileProperties.Size = new System.Drawing.Size(207, 22);
             this.c_mniFileProperties.Text = "Properties (Alt+Enter)";
-            this.c_mniFileProperties.Click += new System.EventHandler(this.c_readOnlyToolStripMenuItem_Click);
+            this.c_mniFileProperties.Click += new System.EventHandler(this.c_mniFileProperties_Click);
             // 
             // SearchableDataGridView
             // 
