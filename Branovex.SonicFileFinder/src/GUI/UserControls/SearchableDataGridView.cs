@@ -394,9 +394,9 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                 int rowIndex = this.c_grdProjectItemData.HitTest(e.X, e.Y).RowIndex;
 
                 bool rowSelected = false;
-                foreach (object row in this.c_grdProjectItemData.SelectedRows)
+                foreach (DataGridViewRow row in this.c_grdProjectItemData.SelectedRows)
                 {
-                    if (((DataGridViewRow)row).Index == rowIndex)
+                    if (row.Index == rowIndex)
                     {
                         rowSelected = true;
                         break;
