@@ -97,7 +97,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                 for (int i = 0; i < pid.FileName.Length; i++)
                 {
                     var ch = pid.FileName[i].ToString();
-                    if (ch.ToString() == ch.ToString().ToUpper())
+                    if (ch == ch.ToUpper())
                     {
                         initials += ch;
                     }
