@@ -53,8 +53,8 @@ namespace Branovex.SonicFileFinder.GUI
         {
           string[] sortInfoChunks = sorted.Trim().Split(' ');
 
-          string dataPropertyName = sortInfoChunks.GetValue(0) as string;
-          SortOrder sortOrder = sortInfoChunks.Length > 1 ? GetSortOrderAsEnum(sortInfoChunks.GetValue(1) as string) : SortOrder.Ascending;
+          string dataPropertyName = sortInfoChunks[0];
+          SortOrder sortOrder = sortInfoChunks.Length > 1 ? GetSortOrderAsEnum(sortInfoChunks[1]) : SortOrder.Ascending;
 
           IEnumerable<DataGridViewColumn> columnsByDataPropertyName = from c in columns.Cast<DataGridViewColumn>() 
                                                               where c.DataPropertyName == dataPropertyName
