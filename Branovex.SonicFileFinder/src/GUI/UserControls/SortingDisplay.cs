@@ -15,7 +15,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 			{
 				i++;
 				if (sortInfo.SortOrder != SortOrder.None)
-					c_itemContainer.Controls.Add(new SortingDisplayItem(sortInfo.ColumnHeaderText, sortInfo.SortOrder == SortOrder.Descending, i == sortInfos.Count ? false : true));
+					c_itemContainer.Controls.Add(new SortingDisplayItem(sortInfo.ColumnHeaderText, sortInfo.SortOrder == SortOrder.Descending, i != sortInfos.Count));
 			}
 		}
 
