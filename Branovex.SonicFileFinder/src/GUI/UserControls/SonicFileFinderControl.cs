@@ -612,7 +612,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                 // added modifier bit makes the comparison fail and the keys go on to the grid
                 // instead.
                 // INCREASE FONTSIZE
-                if (keyData == (Keys.RButton | Keys.MButton | Keys.Space | Keys.Shift | Keys.Control | Keys.Alt))
+                if (keyData == (Keys.Up | Keys.Shift | Keys.Control | Keys.Alt))
                 {
                     // increase font size
                     this.Font = new Font(this.Font.FontFamily, this.Font.Size + 0.25f);
@@ -623,7 +623,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
 
                 }
                 // DECREASE FONTSIZE
-                else if (keyData == (Keys.Back | Keys.Space | Keys.Shift | Keys.Control | Keys.Alt))
+                else if (keyData == (Keys.Down | Keys.Shift | Keys.Control | Keys.Alt))
                 {
                     // decrease font size, minimum size: 8.25 pt
                     if (this.Font.Size > SonicFileFinderConfiguration.DefaultFontSize)
