@@ -651,12 +651,12 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                     isHandled = true;
                     break;
 
-                case Keys.Down | Keys.Space | Keys.Shift:
+                case Keys.Down | Keys.Shift:
                     SendMessage(c_grdProjectItemData.Handle, WM_KEYDOWN, VK_DOWN, VK_LSHIFT);
                     isHandled = true;
                     break;
 
-                case Keys.Down | Keys.Space | Keys.Control:
+                case Keys.Down | Keys.Control:
                     SendMessage(c_grdProjectItemData.Handle, WM_KEYDOWN, VK_DOWN, VK_CONTROL);
                     isHandled = true;
                     break;
@@ -682,12 +682,12 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                     isHandled = true;
                     break;
 
-                case Keys.Up | Keys.Space | Keys.Shift:
+                case Keys.Up | Keys.Shift:
                     SendMessage(c_grdProjectItemData.Handle, WM_KEYDOWN, VK_UP, VK_LSHIFT);
                     isHandled = true;
                     break;
 
-                case Keys.Up | Keys.Space | Keys.Control:
+                case Keys.Up | Keys.Control:
                     SendMessage(c_grdProjectItemData.Handle, WM_KEYDOWN, VK_UP, VK_CONTROL);
                     isHandled = true;
                     break;
@@ -705,7 +705,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                     isHandled = true;
                     break;
 
-                case Keys.Next | Keys.Space | Keys.Shift:
+                case Keys.Next | Keys.Shift:
                     SendMessage(c_grdProjectItemData.Handle, WM_KEYDOWN, VK_NEXT, VK_LSHIFT);
                     isHandled = true;
                     break;
@@ -715,7 +715,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                     isHandled = true;
                     break;
 
-                case Keys.Prior | Keys.Space | Keys.Shift:
+                case Keys.Prior | Keys.Shift:
                     SendMessage(c_grdProjectItemData.Handle, WM_KEYDOWN, VK_PRIOR, VK_LSHIFT);
                     isHandled = true;
                     break;
