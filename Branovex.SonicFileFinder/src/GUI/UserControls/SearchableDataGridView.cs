@@ -97,7 +97,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                 for (int i = 0; i < pid.FileName.Length; i++)
                 {
                     var ch = pid.FileName[i].ToString();
-                    if (ch.ToString() == ch.ToString().ToUpper())
+                    if (ch == ch.ToUpper())
                     {
                         initials += ch;
                     }
@@ -394,9 +394,9 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                 int rowIndex = this.c_grdProjectItemData.HitTest(e.X, e.Y).RowIndex;
 
                 bool rowSelected = false;
-                foreach (object row in this.c_grdProjectItemData.SelectedRows)
+                foreach (DataGridViewRow row in this.c_grdProjectItemData.SelectedRows)
                 {
-                    if (((DataGridViewRow)row).Index == rowIndex)
+                    if (row.Index == rowIndex)
                     {
                         rowSelected = true;
                         break;
@@ -474,7 +474,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
         #endregion
 
 
-        private void c_readOnlyToolStripMenuItem_Click(object sender, EventArgs e)
+        private void c_mniFileProperties_Click(object sender, EventArgs e)
         {
             this.ShowFileProperties();
         }
@@ -651,12 +651,12 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                     isHandled = true;
                     break;
 
-                case Keys.Down | Keys.Space | Keys.Shift:
+                case Keys.Down | Keys.Shift:
                     SendMessage(c_grdProjectItemData.Handle, WM_KEYDOWN, VK_DOWN, VK_LSHIFT);
                     isHandled = true;
                     break;
 
-                case Keys.Down | Keys.Space | Keys.Control:
+                case Keys.Down | Keys.Control:
                     SendMessage(c_grdProjectItemData.Handle, WM_KEYDOWN, VK_DOWN, VK_CONTROL);
                     isHandled = true;
                     break;
@@ -682,12 +682,12 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                     isHandled = true;
                     break;
 
-                case Keys.Up | Keys.Space | Keys.Shift:
+                case Keys.Up | Keys.Shift:
                     SendMessage(c_grdProjectItemData.Handle, WM_KEYDOWN, VK_UP, VK_LSHIFT);
                     isHandled = true;
                     break;
 
-                case Keys.Up | Keys.Space | Keys.Control:
+                case Keys.Up | Keys.Control:
                     SendMessage(c_grdProjectItemData.Handle, WM_KEYDOWN, VK_UP, VK_CONTROL);
                     isHandled = true;
                     break;
@@ -705,7 +705,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                     isHandled = true;
                     break;
 
-                case Keys.Next | Keys.Space | Keys.Shift:
+                case Keys.Next | Keys.Shift:
                     SendMessage(c_grdProjectItemData.Handle, WM_KEYDOWN, VK_NEXT, VK_LSHIFT);
                     isHandled = true;
                     break;
@@ -715,7 +715,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                     isHandled = true;
                     break;
 
-                case Keys.Prior | Keys.Space | Keys.Shift:
+                case Keys.Prior | Keys.Shift:
                     SendMessage(c_grdProjectItemData.Handle, WM_KEYDOWN, VK_PRIOR, VK_LSHIFT);
                     isHandled = true;
                     break;
@@ -1396,7 +1396,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             this.c_mniFileProperties.Name = "c_mniFileProperties";
             this.c_mniFileProperties.Size = new System.Drawing.Size(207, 22);
             this.c_mniFileProperties.Text = "Properties (Alt+Enter)";
-            this.c_mniFileProperties.Click += new System.EventHandler(this.c_readOnlyToolStripMenuItem_Click);
+            this.c_mniFileProperties.Click += new System.EventHandler(this.c_mniFileProperties_Click);
             // 
             // SearchableDataGridView
             // 

@@ -169,7 +169,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                     {
                         return;
                     }
-                    UIHierarchyItem item = FindHierarchyItem2(colItems.Item(1).UIHierarchyItems, projectItem);
+                    UIHierarchyItem item = FindHierarchyItemOrParentItem(colItems.Item(1).UIHierarchyItems, projectItem);
                     if (item != null)
                     {
                         // Switch Solution Explorer into Track Activity mode, which makes it connected with the active document in the VS main window
@@ -207,19 +207,19 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                 bool doExpand = false;
 
                 ProjectItem ip = i.Object as ProjectItem;
-                if (ip != null && ip.Kind == "{66A26722-8FB5-11D2-AA7E-00C04F688DDE}")
+                if (ip != null && ip.Kind == EnvDTE.Constants.vsProjectItemKindSolutionItems)
                 {
                     doExpand = true;
                 }
 
                 ProjectItems ips = i.Object as ProjectItems;
-                if (ips != null && ips.Kind == "{66A26721-8FB5-11D2-AA7E-00C04F688DDE}")
+                if (ips != null && ips.Kind == EnvDTE.Constants.vsProjectItemsKindSolutionItems)
                 {
                     doExpand = true;
                 }
 
                 Project pp = i.Object as Project;
-                if (pp != null && pp.Kind == "{66A26720-8FB5-11D2-AA7E-00C04F688DDE}")
+                if (pp != null && pp.Kind == EnvDTE.Constants.vsProjectKindSolutionItems)
                 {
                     doExpand = true;
                 }
@@ -264,17 +264,17 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             return null;
         }
 
-        private EnvDTE.UIHierarchyItem FindHierarchyItem2(EnvDTE.UIHierarchyItems items, object item)
+        private EnvDTE.UIHierarchyItem FindHierarchyItemOrParentItem(EnvDTE.UIHierarchyItems items, object item)
         {
-            UIHierarchyItem cc = FindHierarchyItem(items, item);
+            UIHierarchyItem foundItem = FindHierarchyItem(items, item);
             // A nested project may appear in the tree only as its parent project item, so that
             // item is searched when the project itself is not found.
-            if ((cc == null) && (item is Project) && (((Project)item).ParentProjectItem != null))
+            if ((foundItem == null) && (item is Project) && (((Project)item).ParentProjectItem != null))
             {
-                cc = FindHierarchyItem(items, ((Project)item).ParentProjectItem);
+                foundItem = FindHierarchyItem(items, ((Project)item).ParentProjectItem);
             }
 
-            return cc;
+            return foundItem;
         }
 
         /// <summary>
@@ -303,7 +303,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                 }
 
                 object objItem = itemsStack.Pop();
-                // selitem is cleared on every level, so the result is null if any step of the path
+                // foundItem is cleared on every level, so the result is null if any step of the path
                 // is missing from the tree.
                 foundItem = null;
                 foreach (UIHierarchyItem uitem in items)
@@ -344,7 +344,6 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
             }
             else if (item is Solution)
             {
-                Solution sol = (Solution)item;
             }
             else
             {
@@ -613,26 +612,26 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                 // added modifier bit makes the comparison fail and the keys go on to the grid
                 // instead.
                 // INCREASE FONTSIZE
-                if (keyData == (Keys.RButton | Keys.MButton | Keys.Space | Keys.Shift | Keys.Control | Keys.Alt))
+                if (keyData == (Keys.Up | Keys.Shift | Keys.Control | Keys.Alt))
                 {
                     // increase font size
                     this.Font = new Font(this.Font.FontFamily, this.Font.Size + 0.25f);
                     // The new size is written back to the configuration so it is restored the next
                     // time ConfigureSonicFileFinder runs; each key press changes the size by 0.25
                     // pt, for example 8.25 to 8.5.
-                    m_configuration.FontSize = m_configuration.FontSize = this.Font.Size;
+                    m_configuration.FontSize = this.Font.Size;
 
                 }
                 // DECREASE FONTSIZE
-                else if (keyData == (Keys.Back | Keys.Space | Keys.Shift | Keys.Control | Keys.Alt))
+                else if (keyData == (Keys.Down | Keys.Shift | Keys.Control | Keys.Alt))
                 {
                     // decrease font size, minimum size: 8.25 pt
-                    if (this.Font.Size > 8.25f)
+                    if (this.Font.Size > SonicFileFinderConfiguration.DefaultFontSize)
                     {
                         // The size is only reduced while it is above 8.25, so 8.5 can step down to
                         // 8.25 but never below it.
                         this.Font = new Font(this.Font.FontFamily, this.Font.Size - 0.25f);
-                        m_configuration.FontSize = m_configuration.FontSize = this.Font.Size;
+                        m_configuration.FontSize = this.Font.Size;
                     }
                 }
                 // All other keyboard shortcuts are passed to SearchableDataGridView
