@@ -626,7 +626,7 @@ namespace Branovex.SonicFileFinder.GUI.UserControls
                 else if (keyData == (Keys.Down | Keys.Shift | Keys.Control | Keys.Alt))
                 {
                     // decrease font size, minimum size: 8.25 pt
-                    if (this.Font.Size > SonicFileFinderConfiguration.DefaultFontSize)
+                    if (this.Font.Size > 8.25f)
                     {
                         // The size is only reduced while it is above 8.25, so 8.5 can step down to
                         // 8.25 but never below it.
