@@ -136,8 +136,7 @@ namespace Branovex.SonicFileFinder
         //Just ignore project items that can't be opened anyway.
         if (!bHasErrors)
         {
-          // prjKindPhysicalFolder
-          if (objProjectItem.Kind == @"{6BB5F8F0-4483-11D3-8BCF-00C04F8EC28C}")
+          if (objProjectItem.Kind == EnvDTE.Constants.vsProjectItemKindVirtualFolder)
           {
             try
             {
@@ -152,7 +151,7 @@ namespace Branovex.SonicFileFinder
 #pragma warning restore 0168
           }
           // virtual project items, e.g. docs and solution items
-          else if (objProjectItem.Kind == @"{66A26722-8FB5-11D2-AA7E-00C04F688DDE}")
+          else if (objProjectItem.Kind == EnvDTE.Constants.vsProjectItemKindSolutionItems)
           {
             try
             {
